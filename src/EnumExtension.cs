@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Security.Principal;
 using BriraZo.Helper;
-using BriraZo.Service.Common;
 
 namespace BriraZo
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Aspose.Cells;
 using System.Data;
 using System.Text.RegularExpressions;
 using System.IO;

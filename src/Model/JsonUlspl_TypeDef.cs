@@ -28,6 +28,27 @@ namespace BriraZo.Model
     }
 
     /// <summary>
+    /// 3301的声学瞬时值：与SLinst_TypeDef同序，OCT数组加宽到64/64/32（共203个float，812字节）
+    /// </summary>
+    public struct SLinst_TypeDefBy3301
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 15, ArraySubType = UnmanagedType.R4)]
+        public float[] ALL_Linst;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 15, ArraySubType = UnmanagedType.R4)]
+        public float[] ALL_Lp;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5, ArraySubType = UnmanagedType.R4)]
+        public float[] ALL_Leqt;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8, ArraySubType = UnmanagedType.R4)]
+        public float[] dosi_result1m;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64, ArraySubType = UnmanagedType.R4)]
+        public float[] OCT_Linst;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64, ArraySubType = UnmanagedType.R4)]
+        public float[] OCT_Lp;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32, ArraySubType = UnmanagedType.R4)]
+        public float[] OCT_Leqt;
+    }
+
+    /// <summary>
     /// 5 arrays of 40 floats and 2 of 20, so 240 floats or 960 bytes.
     /// </summary>
     public struct OCT_result

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraEditors.Repository;
 using System.ComponentModel;
 
 namespace BriraZo.Model
