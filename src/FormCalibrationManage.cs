@@ -1,7 +1,6 @@
 using BriraZo.Helper;
 using BriraZo.Model;
 using BriraZo.Service;
-using BriraZo.Utils;
 using Aspose.Cells;
 using DevExpress.XtraGrid.Views.Grid;
 using System;

@@ -1,4 +1,3 @@
-using BriraZo.Configure;
 using BriraZo.Helper;
 using BriraZo.Model;
 using BriraZo.Properties;

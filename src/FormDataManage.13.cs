@@ -1,9 +1,5 @@
-using BriraZo.BLL;
-using BriraZo.Common;
-using BriraZo.Define;
 using BriraZo.Helper;
 using BriraZo.Model;
-using BriraZo.Resources;
 using Aspose.Cells;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;

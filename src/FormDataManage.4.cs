@@ -1,8 +1,5 @@
-using BriraZo.Core;
-using BriraZo.DBSQLite;
 using BriraZo.Helper;
 using BriraZo.Model;
-using BriraZo.Model.QUANOFEN3001.SQLite;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

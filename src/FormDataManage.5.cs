@@ -6,7 +6,6 @@ using DevExpress.XtraGrid.Columns;
 using NAudio.Wave;
 using BriraZo.Helper;
 using BriraZo.Model;
-using BriraZo.SqlHelper;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;

@@ -1,4 +1,3 @@
-using BriraZo.Db;
 using BriraZo.Model;
 using Aspose.Cells;
 using DevExpress.XtraEditors;

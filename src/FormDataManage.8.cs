@@ -12,10 +12,7 @@ using System.Linq;
 using UsbLibrary;
 using BriraZo.Service;
 using BriraZo.Model;
-using BriraZo.Common;
-using BriraZo.CustomEvent;
 using BriraZo.Helper;
-using BriraZo.Model.DataAnalysis;
 
 namespace BriraZo
 {

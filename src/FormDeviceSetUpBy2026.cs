@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using BriraZo.Helper;
 using BriraZo.Model;
-using BriraZo.Model.Logs;
 using BriraZo.Properties;
 using BriraZo.Service;
 using DevExpress.XtraEditors;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using BriraZo.Model;
 using BriraZo.Helper;
 using BriraZo.Service;
-using BriraZo.Service.Model;
-using BriraZo.Service.Common;
 
 namespace BriraZo
 {

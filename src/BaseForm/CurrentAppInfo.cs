@@ -1,4 +1,3 @@
-using BriraZo.Entity;
 using System.Windows.Forms;
 using DevExpress.Utils;
 
