@@ -478,6 +478,11 @@ namespace BriraZo
         /// <param name="e"></param>
         private void btnRead6256_Click(object sender, EventArgs e)
         {
+            // The previous text and rows are cleared so that a second read does not append records
+            // to the first.
+            resultBuilder.Clear();
+            result6256Table.Rows.Clear();
+
             if (SeriaModel == "串口通信")
             {
                 if (!SerialService.IsOpen())
@@ -529,14 +534,9 @@ namespace BriraZo
             FormUIHelper.ShowWaitForm("提示信息", "正在读取校准信息，请稍等!");
             btnRead.Enabled = false;
             btnExport.Enabled = false;
-
-            // The previous text and rows are cleared so that a second read does not append records
-            // to the first.
-            resultBuilder.Clear();
-            result6256Table.Rows.Clear();
-
             timer1.Interval = 5000;
             timer1.Start();
+            ExecutionTime = DateTime.Now;
         }
 
         /// <summary>
@@ -857,7 +857,7 @@ namespace BriraZo
                                                     dataRow["Cal"] = lxCal[1].ToLower().Split(new string[] { "db" }, StringSplitOptions.RemoveEmptyEntries)[0] + "  (dB)";
                                                 }
 
-                                                if (lxCal[0].ToLower().IndexOf("mv") > 0)
+                                                if (lxCal[0].ToLower().IndexOf("mv") > 0 || lxCal[0].ToLower().IndexOf("pc") > 0)
                                                 {
                                                     if (lxCal[0].ToLower().Contains("mv"))
                                                     {
@@ -1410,9 +1410,7 @@ namespace BriraZo
                 for (int k = 0; k < srouceData.Columns.Count; k++)
                 {
                     PutValue(cells, srouceData.Columns[k], 2, k, titleStyle);
-                    // This sets row heights by column index k, not the title row. The title row 2
-                    // keeps the default height unless k reaches 2.
-                    cells.SetRowHeight(k, 20);
+                    cells.SetRowHeight(2, 20);
                 }
 
                 for (int j = 0; j < srouceData.Rows.Count; j++)

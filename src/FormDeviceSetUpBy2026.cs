@@ -307,8 +307,10 @@ namespace BriraZo
                 high_pass = list192000;
             }
             // The high-pass list depends on the sample rate. It is refilled on each change and the
-            // selection is cleared.
+            // selection is cleared with the handler detached, so clearing it sends no command.
+            fmHight.SelectedIndexChanged -= fmHight_SelectedIndexChanged;
             fmHight.Text = null;
+            fmHight.SelectedIndexChanged += fmHight_SelectedIndexChanged;
             fmHight.Properties.Items.Clear();
             foreach (var item in high_pass)
             {
@@ -417,7 +419,7 @@ namespace BriraZo
         private void fmSupply_SelectedIndexChanged(object sender, EventArgs e)
         {
             //格式： AHAIt0-7 0x49
-            var commandCode = $"QUANOFEN{fmPassWay.SelectedIndex}{fmSupply.SelectedIndex}";
+            var commandCode = $"AHAI{fmPassWay.SelectedIndex}{fmSupply.SelectedIndex}";
             DeviceService.CommandType = "10";
             SendCommand(commandCode);
             FormUIHelper.ShowWaitForm("提示信息", "正在保存中，请稍等!");

@@ -852,21 +852,20 @@ namespace BriraZo.Service
                                         model.ShowData = false;
                                         #region NEWHandleReceivedDataBy2026
                                         // Each calibration range is 256 blocks wide. An empty
-                                        // block in 0x300–0x3FE jumps to 1024 (0x400), in
-                                        // 0x400–0x4FE to 1280 (0x500), and in 0x500–0x5FE ends the
-                                        // read. The values 0x3FF and 0x4FF match none of these, so
-                                        // no command is set.
-                                        if (wParaNnum >= 0x300 && wParaNnum < 0x3ff)
+                                        // block in 0x300–0x3FF jumps to 1024 (0x400), in
+                                        // 0x400–0x4FF to 1280 (0x500), and in 0x500–0x5FF ends the
+                                        // read.
+                                        if (wParaNnum >= 0x300 && wParaNnum <= 0x3ff)
                                         {
                                             model.SendCommand = true;
                                             model.SendCommandCode = "AWAF01024";
                                         }
-                                        else if (wParaNnum >= 0x400 && wParaNnum < 0x4ff)
+                                        else if (wParaNnum >= 0x400 && wParaNnum <= 0x4ff)
                                         {
                                             model.SendCommand = true;
                                             model.SendCommandCode = "AWAF01280";
                                         }
-                                        else if (wParaNnum >= 0x500 && wParaNnum < 0x5ff)
+                                        else if (wParaNnum >= 0x500 && wParaNnum <= 0x5ff)
                                         {
                                             model.SendCommand = false;
                                             model.SendCommandEnd = true;
