@@ -49,7 +49,12 @@ namespace BriraZo
                         int id = Convert.ToInt32(drv["ID"]);
                         // Root and group nodes (id 1 or one of these fixed names) have no table of
                         // their own, so nothing is rebound for them.
-                        if (selectName == "测量结果" || selectName == "仪器操作记录" || selectName == "时间历程记录" || id == 1) return;
+                        if (selectName == "测量结果" || selectName == "仪器操作记录" || selectName == "时间历程记录" || id == 1)
+                        {
+                            fmShowField.EditValueChanged += new System.EventHandler(this.fmShowField_EditValueChanged);
+                            fmChartType.SelectedIndexChanged += new System.EventHandler(this.fmChartType_SelectedIndexChanged);
+                            return;
+                        }
                         string parentName = drv["ParenName"].ToString();
                         gridView1.Columns.Clear();
                         // DeviceModel is compared with the enum name as a string, so it must hold
@@ -120,6 +125,8 @@ namespace BriraZo
                                 fmShowField.Properties.Items.Clear();
                                 chartControl1.Series.Clear();
                                 chartControl1.Titles.Clear();
+                                fmShowField.EditValueChanged += new System.EventHandler(this.fmShowField_EditValueChanged);
+                                fmChartType.SelectedIndexChanged += new System.EventHandler(this.fmChartType_SelectedIndexChanged);
                                 return;
                             }
                             if (parentId == 1)
@@ -347,9 +354,9 @@ namespace BriraZo
                         }
                     }
                 }
-                // The handlers are attached again only on this path, after every selector value
-                // has been set. Removing them first and then adding them here keeps a single
-                // subscription for each.
+                // The handlers are attached again after every selector value has been set (and
+                // before each early return). Removing them first and then adding them here keeps
+                // a single subscription for each.
                 fmShowField.EditValueChanged += new System.EventHandler(this.fmShowField_EditValueChanged);
                 fmChartType.SelectedIndexChanged += new System.EventHandler(this.fmChartType_SelectedIndexChanged);
             }

@@ -746,6 +746,8 @@ namespace BriraZo
                                             listModel.FirstOrDefault(c => c.Run == run && c.RunMdoel != "24H,hourly").Hz4 = value;
                                         }
                                     }
+                                    // The band count is known only once the bands are listed.
+                                    listModel.FirstOrDefault(c => c.Run == run && c.RunMdoel != "24H,hourly").HZCount = listCombinationField.Count;
                                 }
                             }
                             else if (item.CodeName == "24小时统计")

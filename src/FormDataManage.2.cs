@@ -509,8 +509,9 @@ namespace BriraZo
                                 }
                             }
                             // The status label is chosen by BindModel.HZCount, not by the selected
-                            // node. A value of 1 shows 1/1 OCT, and any other value shows 1/3 OCT.
-                            if (BindModel.HZCount == 1)
+                            // node. A count of 11 or 9 shows 1/1 OCT, as the tree labels it, and
+                            // any other value shows 1/3 OCT.
+                            if (BindModel.HZCount == 11 || BindModel.HZCount == 9)
                             {
                                 lblStatus.Text = "1/1OCT分析：" + BindModel.Run.ToString();
                             }

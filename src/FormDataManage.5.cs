@@ -209,10 +209,10 @@ namespace BriraZo
                     }
 
                     // 画面展示的表格
-                    columnList.Add(new GridColumnModel { ColumnID = "Khz16", ColumnParentID = "Root", ColumnText = "16kHz(dB)", Width = "100", EditType = GridColumnEditType.TextBox, DataType = SystemDataType.String });
+                    columnList.Add(new GridColumnModel { ColumnID = "Khz16", ColumnParentID = "Root", ColumnText = "16kHz" + dBUnit, Width = "100", EditType = GridColumnEditType.TextBox, DataType = SystemDataType.String });
                     // Column order here sets the display order, which runs from the highest band
                     // (16kHz) down to 16Hz.
-                    columnList.Add(new GridColumnModel { ColumnID = "Khz12_5", ColumnParentID = "Root", ColumnText = "12k5Hz(dB)", Width = "100", EditType = GridColumnEditType.TextBox, DataType = SystemDataType.String });
+                    columnList.Add(new GridColumnModel { ColumnID = "Khz12_5", ColumnParentID = "Root", ColumnText = "12k5Hz" + dBUnit, Width = "100", EditType = GridColumnEditType.TextBox, DataType = SystemDataType.String });
                     columnList.Add(new GridColumnModel { ColumnID = "Khz10", ColumnParentID = "Root", ColumnText = "10kHz" + dBUnit, Width = "100", EditType = GridColumnEditType.TextBox, DataType = SystemDataType.String });
                     columnList.Add(new GridColumnModel { ColumnID = "Khz8", ColumnParentID = "Root", ColumnText = "8kHz" + dBUnit, Width = "100", EditType = GridColumnEditType.TextBox, DataType = SystemDataType.String });
                     columnList.Add(new GridColumnModel { ColumnID = "Khz6_3", ColumnParentID = "Root", ColumnText = "6.3kHz" + dBUnit, Width = "100", EditType = GridColumnEditType.TextBox, DataType = SystemDataType.String });

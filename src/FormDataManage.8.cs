@@ -21,6 +21,87 @@ namespace BriraZo
         private void FormDataManage_Load(object sender, EventArgs e)
         {
             OnLoadInitControl();
+
+            //创建连接服务
+            if (SeriaModel == "串口通信")
+            {
+                SerialService = new SerialCommunicationService(Properties.Settings.Default.SerialPort, Convert.ToInt32(Properties.Settings.Default.BaudRate));
+                DeviceService = new DeviceService(SerialService);
+                DeviceService.DeviceModel = DeviceModel;
+                if (DeviceModel == DeviceModelType.QUANOFEN3301.ToString())
+                {
+                    SerialService.RaiseReceivedDataEvent -= DeviceService.HandleReceivedData;
+                    SerialService.RaiseReceivedDataEvent += DeviceService.HandleReceivedDataBy3301;
+                    DeviceService.RaiseDealedDataEvent += DeviceService_RaiseDealedDataEventBy3301;
+                }
+                else if (DeviceModel == DeviceModelType.QUANOFEN6256.ToString() || DeviceModel == DeviceModelType.QUANOFEN3401.ToString())
+                {
+                    DeviceService.RaiseDealedDataEvent += DeviceService_RaiseDealedDataEventByQUANOFEN6256;
+                }
+                else
+                {
+                    // Each read button attaches its own receive handler and removes it at the end.
+                    SerialService.RaiseReceivedDataEvent -= DeviceService.HandleReceivedData;
+                    DeviceService.RaiseDealedDataEvent += DeviceService_RaiseDealedDataEvent;
+                }
+            }
+            else
+            {
+                if (DeviceModel == DeviceModelType.QUANOFEN6256.ToString() || DeviceModel == DeviceModelType.QUANOFEN3401.ToString())
+                {
+                    UsbCommunicationService = new USBCommunicationService("0483", "5750");
+                    UsbService = new USBSerivce(UsbCommunicationService);
+                    UsbService.RaiseDealedDataEvent += DeviceService_RaiseDealedDataEventByQUANOFEN6256;
+                }
+                else
+                {
+                    UsbCommunicationService = new USBCommunicationService("C253", "1302");
+                    UsbService = new USBSerivce(UsbCommunicationService);
+                    UsbService.RaiseDealedDataEvent += DeviceService_RaiseDealedDataEvent;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The page is hidden rather than closed when another page opens, so its port is released
+        /// here, as the other pages release theirs when they close.
+        /// </summary>
+        private void FormDataManage_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Visible)
+            {
+                return;
+            }
+            if (SeriaModel == "串口通信")
+            {
+                if (SerialService != null && SerialService.IsOpen())
+                {
+                    SerialService.Disconnect();
+                }
+            }
+            else if (UsbCommunicationService != null)
+            {
+                UsbCommunicationService.Disconnect();
+                USBConnectStatus = false;
+            }
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            if (timer1.Enabled)
+            {
+                // The timer ticks every 5 s, but it times out only after 30 s without a reply.
+                if (DateTime.Now > ExecutionTime.AddSeconds(30))
+                {
+                    myResetEvent.Set();
+
+                    timer1.Enabled = false;
+                    this.Enabled = true;
+
+                    FormUIHelper.CloseWaitForm();
+                    FormUIHelper.ShowMessage("读取超时：长时间没有接收到信息，请检查设备是否连接正常后再次进行读取操作！", MessageType.Error);
+                }
+            }
         }
 
 
