@@ -76,13 +76,13 @@ namespace BriraZo.Service
                     Buffer.BlockCopy(_buffer, 0, received, 0, actualLength);
                     DataEventModel dataEventArgs = new DataEventModel(received);
                     RaiseReceivedDataEvent?.Invoke(this, dataEventArgs);
-                    // The loop ends when a read throws, for example after Close; it is not
-                    // restarted on its own.
+                    // The loop ends when a read throws, for example after Close; a read timeout
+                    // (Mono honours ReadTimeout) only starts the next read while the port is open.
                     kickoffRead();
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-
+                    if (e is TimeoutException && IsOpen()) kickoffRead();
                 }
             };
             kickoffRead();
