@@ -729,6 +729,26 @@ namespace BriraZo.Helper
             return string.IsNullOrEmpty(str);
         }
 
+        /// <summary>
+        /// 将字符串转换回日期
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public static DateTime StringToDateTime(this string str)
+        {
+            return StringHelper.StringToDateTime(str);
+        }
+
+        /// <summary>
+        /// 判断对象是否为null、DBNull或空字符串
+        /// </summary>
+        /// <param name="obj"></param>
+        /// <returns></returns>
+        public static bool ObjectIsNullOrEmpty(this object obj)
+        {
+            return StringHelper.ObjectIsNullOrEmpty(obj);
+        }
+
     }
 
     #endregion
