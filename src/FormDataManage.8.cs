@@ -419,7 +419,7 @@ namespace BriraZo
                 listTimeCourseField = new List<string>();
                 listDic = new List<Dictionary<string, string>>();
                 selectDicModel = new Dictionary<string, List<Dictionary<string, string>>>();
-                listDicModel = new List<Dictionary<string, Dictionary<string, List<Dictionary<string, string>>>>>();
+                listDicModel = new List<Dictionary<string, List<Dictionary<string, string>>>>();
 
                 if (SeriaModel == "串口通信")
                 {

@@ -95,6 +95,24 @@ namespace BriraZo
         List<DataTable> listTableBy6256 = new List<DataTable>();
 
         Dictionary<string, string> dic6256Content = new Dictionary<string, string>();
+
+        /// <summary>
+        /// 时间历程字段按单位分组: list1 加速度 (m/s²), list2 速度 (m/s), list3 位移 (mm), list4 振级 (dB)
+        /// </summary>
+        private List<string> list1 = new List<string> { "a_peak", "a_rms", "a_p-p" };
+        private List<string> list2 = new List<string> { "v_peak", "v_rms", "v_p-p" };
+        private List<string> list3 = new List<string> { "d_peak", "d_rms", "d_p-p" };
+        private List<string> list4 = new List<string> { "VLa", "VLwh" };
+
+        /// <summary>
+        /// 6256/3401 以折线图显示的数据段(没有柱状图分支的数据段)
+        /// </summary>
+        private List<string> list6256LineFiled = new List<string> { "Stat.-LOG", "Stat.-24H", "LOW 1/3 OCT", "VIB 1/3 OCT", "VIB 1/3-LOG", "VIB.-LOG", "Hand-LOG", "VIB FFT-INI", "1/1 OCT-INT", "1/3 OCT-INT", "SPL FFT-INI", "1/3 OCT-LOG", "1/1 OCT-LOG", "ALL-LOG_SLM", "LOW 1/3-LOG" };
+
+        /// <summary>
+        /// 测量结果的分类,也是导出Excel的工作表顺序
+        /// </summary>
+        private List<string> listAllTreeType = new List<string> { "总值", "声暴露", "统计结果", "机械振动", "手传振动", "1/3OCT分析", "1/1OCT分析", "24小时统计" };
         /// <summary>
         /// 异常状态等待信号
         /// </summary>
@@ -231,5 +249,16 @@ namespace BriraZo
 
             UsbCommunicationService.SendCommand(sendByte);
         }       
+
+        /// <summary>
+        /// 创建备用Y轴,并把曲线放到这根轴上
+        /// </summary>
+        /// <param name="series"></param>
+        private void CreateAxisY2(Series series)
+        {
+            SecondaryAxisY axisY2 = new SecondaryAxisY("AxisY2");
+            ((XYDiagram)chartControl1.Diagram).SecondaryAxesY.Add(axisY2);
+            ((XYDiagramSeriesViewBase)series.View).AxisY = axisY2;
+        }
     }
 }
