@@ -251,6 +251,19 @@ namespace BriraZo
         }       
 
         /// <summary>
+        /// 数据回放(FormFileCheck): 只打开本程序保存的文件再显示, 不连接仪器
+        /// </summary>
+        protected void ShowPlaybackMode()
+        {
+            labelControl1.Text = "数据回放";
+            btnReadData.Visible = false;
+            btnOperation.Visible = false;
+            btnTimeCourse.Visible = false;
+            btnOutputData.Visible = false;
+            btnOutputFile.Visible = false;
+        }
+
+        /// <summary>
         /// 创建备用Y轴,并把曲线放到这根轴上
         /// </summary>
         /// <param name="series"></param>
