@@ -21,6 +21,10 @@ namespace BriraZo
         private void FormDataManage_Load(object sender, EventArgs e)
         {
             OnLoadInitControl();
+            if (playbackMode)
+            {
+                return;
+            }
 
             //创建连接服务
             if (SeriaModel == "串口通信")
@@ -68,7 +72,7 @@ namespace BriraZo
         /// </summary>
         private void FormDataManage_VisibleChanged(object sender, EventArgs e)
         {
-            if (Visible)
+            if (Visible || playbackMode)
             {
                 return;
             }

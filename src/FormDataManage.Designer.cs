@@ -371,6 +371,10 @@ namespace BriraZo
             this.labelControl1.TabIndex = 0;
             this.labelControl1.Text = "数据管理";
             // 
+            // timer1
+            // 
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
             // FormDataManage
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -381,6 +385,7 @@ namespace BriraZo
             this.Name = "FormDataManage";
             this.Text = "FormDataManage";
             this.Load += new System.EventHandler(this.FormDataManage_Load);
+            this.VisibleChanged += new System.EventHandler(this.FormDataManage_VisibleChanged);
             this.panel1.ResumeLayout(false);
             this.panel4.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainerControl1)).EndInit();

@@ -40,6 +40,11 @@ namespace BriraZo
 
         private bool USBConnectStatus = false;
 
+        /// <summary>
+        /// Playback works on files only: no link is made.
+        /// </summary>
+        private bool playbackMode = false;
+
         List<string> listResultContent = new List<string>();
         /// <summary>
         /// SeriaModel, DeviceModel and the services are static, so they are shared by every
@@ -255,6 +260,7 @@ namespace BriraZo
         /// </summary>
         protected void ShowPlaybackMode()
         {
+            playbackMode = true;
             labelControl1.Text = "数据回放";
             btnReadData.Visible = false;
             btnOperation.Visible = false;
