@@ -33,6 +33,8 @@ namespace BriraZo.BaseForm
             // 
             // lblDescription
             // 
+            this.lblDescription.Appearance.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblDescription.Appearance.Options.UseFont = true;
             this.lblDescription.Location = new System.Drawing.Point(20, 44);
             this.lblDescription.Name = "lblDescription";
             this.lblDescription.Size = new System.Drawing.Size(220, 18);

@@ -34,6 +34,8 @@ namespace BriraZo.BaseForm
             // 
             // lblMessage
             // 
+            this.lblMessage.Appearance.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblMessage.Appearance.Options.UseFont = true;
             this.lblMessage.Location = new System.Drawing.Point(20, 42);
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Size = new System.Drawing.Size(300, 18);

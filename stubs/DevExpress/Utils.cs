@@ -106,8 +106,8 @@ namespace DevExpress.Utils
 
         public WaitDialogForm(string caption, string title)
         {
-            FormBorderStyle = FormBorderStyle.FixedSingle;
-            ControlBox = false; ShowInTaskbar = false; TopMost = true;
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false; TopMost = true;
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(260, 70);
             Padding = new Padding(12, 6, 12, 6);
@@ -118,6 +118,12 @@ namespace DevExpress.Utils
         }
 
         public string Caption => lblCaption.Text;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
+        }
 
         public void SetCaption(string caption)
         {
@@ -261,14 +267,18 @@ namespace DevExpress.XtraSplashScreen
         public void SetWaitFormDescription(string description) => (waitForm as WaitForm)?.SetDescription(description);
     }
 
-    /// <summary>Base of wait forms shown by SplashScreenManager: a small plain window without buttons.</summary>
+    /// <summary>Base of wait forms shown by SplashScreenManager: a small borderless window with a thin frame.</summary>
     public partial class WaitForm : Form
     {
         public WaitForm()
         {
-            FormBorderStyle = FormBorderStyle.FixedSingle;
-            ControlBox = false;
+            FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
+        }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
         }
         public virtual void SetCaption(string caption) { }
         public virtual void SetDescription(string description) { }

@@ -308,7 +308,7 @@ namespace DevExpress.XtraEditors
         {
             Size = new Size(100, 96);
             // Mono's TextBox resets its height to one line when its handle is created: lay out again.
-            Box.HandleCreated += (s, e) => BeginInvoke(new Action(PerformLayout));
+            Box.HandleCreated += (s, e) => BeginInvoke(new Action(() => { if (!IsDisposed) PerformLayout(); }));
         }
         protected override Control CreateInner() => new TextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical };
         protected override RepositoryItem CreateProperties() => new RepositoryItemMemoEdit();
@@ -327,7 +327,7 @@ namespace DevExpress.XtraEditors
             button = new Button { Dock = DockStyle.Right, Width = 18, Text = ButtonGlyph, TabStop = false, FlatStyle = FlatStyle.Flat, Padding = Padding.Empty };
             button.FlatAppearance.BorderSize = 1;
             Controls.Add(button);
-            button.Click += (s, e) => OnButtonPressed();
+            button.Click += (s, e) => { OnClick(e); OnButtonPressed(); };
             if (Box != null) Box.Click += (s, e) => { if (!TextEditable) OnButtonPressed(); };
         }
 
@@ -435,13 +435,12 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// Check items in a drop-down CheckedListBox. EditValue is the checked values joined by ", "
-    /// and follows the items' CheckState; setting EditValue checks the items it names.
+    /// Check items in a drop-down CheckedListBox. EditValue is the checked values joined by ", ":
+    /// setting it checks the items it names; checks made in the drop-down become EditValue when it
+    /// closes (items checked by code leave EditValue as it is, as in unbound DevExpress editors).
     /// </summary>
     public partial class CheckedComboBoxEdit : ButtonEdit
     {
-        bool settingItems;
-
         protected override RepositoryItem CreateProperties() => new RepositoryItemCheckedComboBoxEdit();
         public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)base.Properties;
         protected override string ButtonGlyph => "▼";
@@ -452,30 +451,19 @@ namespace DevExpress.XtraEditors
             get => base.EditValue;
             set
             {
-                var values = new HashSet<string>(Convert.ToString(value).Split(Properties.SeparatorChar).Select(v => v.Trim()).Where(v => v.Length > 0));
-                settingItems = true;
-                try
-                {
-                    foreach (CheckedListBoxItem item in Properties.Items)
-                        item.CheckState = values.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
-                }
-                finally { settingItems = false; }
+                var values = Values(value);
+                foreach (CheckedListBoxItem item in Properties.Items)
+                    item.CheckState = values.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
                 ChangeEditValue(value);
             }
         }
 
-        public void SetEditValue(object value) => EditValue = value;
-        public void RefreshEditValue() => ChangeEditValue(Properties.GetCheckedItems());
+        List<string> Values(object value) =>
+            Convert.ToString(value).Split(Properties.SeparatorChar).Select(v => v.Trim()).Where(v => v.Length > 0).ToList();
 
-        protected internal override void OnPropertiesChanged()
-        {
-            if (!settingItems) ChangeEditValue(Properties.GetCheckedItems());
-            base.OnPropertiesChanged();
-        }
-
-        /// <summary>Shown text: the checked items' descriptions joined by ", ".</summary>
+        /// <summary>Shown text: the descriptions of the items named in the value, joined by ", ".</summary>
         protected override string FormatValue(object value) =>
-            string.Join(Properties.SeparatorChar + " ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString()));
+            string.Join(Properties.SeparatorChar + " ", Values(value).Select(v => Properties.Items.FirstOrDefault(i => Convert.ToString(i.Value) == v)?.ToString() ?? v));
 
         protected override void OnButtonPressed()
         {
@@ -486,7 +474,7 @@ namespace DevExpress.XtraEditors
             int rows = Math.Max(1, Math.Min(Properties.Items.Count, Properties.DropDownRows));
             list.Size = Properties.PopupFormSize.IsEmpty ? new Size(Width, rows * list.ItemHeight + 6) : Properties.PopupFormSize;
             list.ItemCheck += (s, e) => { if (e.Index < Properties.Items.Count) Properties.Items[e.Index].CheckState = e.NewValue; };
-            ShowPopup(list);
+            ShowPopup(list).Closed += (s, e) => EditValue = Properties.GetCheckedItems();
         }
     }
 
@@ -575,7 +563,7 @@ namespace DevExpress.XtraEditors
             ok.Click += (s, e) =>
             {
                 ClosePopup();
-                SetValueFromInner(calendar.SelectionStart.Date + time.Value.TimeOfDay);
+                EditValue = calendar.SelectionStart.Date + time.Value.TimeOfDay;
             };
             ShowPopup(panel);
         }
