@@ -141,7 +141,15 @@ namespace DevExpress.Utils
     }
 }
 
-namespace DevExpress.Utils.Drawing { internal class Placeholder { } }
+namespace DevExpress.Utils.Drawing
+{
+    /// <summary>The row indicator cell a CustomDrawRowIndicator handler sees.</summary>
+    public partial class IndicatorObjectInfoArgs
+    {
+        public bool IsRowIndicator { get; set; }
+        public string DisplayText { get; set; }
+    }
+}
 namespace DevExpress.Utils.Extensions { internal class Placeholder { } }
 
 namespace DevExpress.LookAndFeel
