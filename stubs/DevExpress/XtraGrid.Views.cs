@@ -339,6 +339,8 @@ namespace DevExpress.XtraGrid.Views.Base
             try
             {
                 g.Columns.Clear();
+                // Options first: a column added in Fill mode gets a share of the grid's width, not its own.
+                ApplyOptions(g);
                 foreach (GridColumn c in Columns.Where(c => c.Visible))
                 {
                     var dc = new DataGridViewTextBoxColumn
