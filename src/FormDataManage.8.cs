@@ -101,6 +101,14 @@ namespace BriraZo
 
                     timer1.Enabled = false;
                     this.Enabled = true;
+                    // The read is given up: its receive handler comes off as at the end of a read,
+                    // so the next read's blocks are handled once.
+                    if (SeriaModel == "串口通信" && DeviceModel != DeviceModelType.QUANOFEN6256.ToString() && DeviceModel != DeviceModelType.QUANOFEN3401.ToString() && DeviceModel != DeviceModelType.QUANOFEN3301.ToString())
+                    {
+                        SerialService.RaiseReceivedDataEvent -= DeviceService.HandleReceivedData;
+                        SerialService.RaiseReceivedDataEvent -= DeviceService.HandleReceivedDataByOperation;
+                        SerialService.RaiseReceivedDataEvent -= DeviceService.HandleReceivedDataByTimeCourse;
+                    }
 
                     FormUIHelper.CloseWaitForm();
                     FormUIHelper.ShowMessage("读取超时：长时间没有接收到信息，请检查设备是否连接正常后再次进行读取操作！", MessageType.Error);
@@ -300,9 +308,8 @@ namespace BriraZo
                 }
                 else if (DeviceModel == DeviceModelType.QUANOFEN2001.ToString() || DeviceModel == DeviceModelType.QUANOFEN3001.ToString() || DeviceModel == DeviceModelType.QUANOFEN3002.ToString())
                 {
-                    // The subscription is added on every click and is never removed here. Each
-                    // extra subscription means one more call to HandleReceivedData per received
-                    // block.
+                    // The subscription is added on every click; it comes off when the read ends
+                    // or times out, so each received block is handled once.
                     SerialService.RaiseReceivedDataEvent += new EventHandler<DataEventModel>(DeviceService.HandleReceivedData);
 
                     SendCommand(CommandCode.AWAF02048.ToString());
