@@ -33,8 +33,8 @@ namespace BriraZo
             // so columns from the previously shown model would otherwise remain next to the new
             // ones.
             gridView1.Columns.Clear();
-            // This stays empty unless a 2001/3001/3002 data read sets it. The band headers from
-            // 10kHz downward append it, so under any other path those headers would carry no unit.
+            // This stays empty unless a 2001/3001/3002 data read sets it. The band headers append
+            // it, so under any other path those headers would carry no unit.
             string dBUnit = string.Empty; //单位
             List<GridColumnModel> columnList = new List<GridColumnModel>();
             // For 6256 and 3401 the columns mirror selectTable exactly, so no fixed list has to be
@@ -68,9 +68,7 @@ namespace BriraZo
                     // m/s².
                     if (resultModel.DeviceType == DeviceModelType.QUANOFEN3001.ToString() || resultModel.DeviceType == DeviceModelType.QUANOFEN3002.ToString())
                     {
-                        // This unit is applied only to bands from 10kHz down. The 16kHz and
-                        // 12.5kHz headers below have "(dB)" written into them, so on 3001/3002
-                        // those two show dB while the remaining bands show m/s².
+                        // This unit is applied to every band header below, 16kHz included.
                         dBUnit = "(m/s²)";
                         // Each ColumnID must match a property name on ResultModel to bind. The
                         // values are shown as strings, so sorting on these columns is textual, not
