@@ -123,7 +123,8 @@ namespace BriraZo
             {
                 return;
             }
-            string text = e.Content.Replace("\0", "").Replace("<AWAG>", "").Replace("<AWAJ>", "").Replace("</Data>", "").Trim();
+            // Erased (0xFF) bytes after the text decode as U+F8F5 on Windows and as U+00FF under Mono.
+            string text = e.Content.Replace("\0", "").Replace("\uF8F5", "").Replace("\u00FF", "").Replace("<AWAG>", "").Replace("<AWAJ>", "").Replace("</Data>", "").Trim();
             this.BeginInvoke(new MethodInvoker(() =>
             {
                 fmContent.Text += text + Environment.NewLine;
