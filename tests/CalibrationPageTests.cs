@@ -91,26 +91,10 @@ namespace Tests
         }
 
         // Fills the program's save dialog (Mono's FileDialog) with the path and accepts it.
-        private static void SaveAs(string path)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
-                if (form == null)
-                    return;
-                timer.Dispose();
-                object dialog = Ui.Field(form, "owner");
-                ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = path;
-                ((Button)Ui.Field(dialog, "openSaveButton")).PerformClick();
-            };
-            timer.Start();
-        }
-
         private static Cells Export(Ui ui, Form page)
         {
             string file = Path.Combine(ui.Replies, "calibration.xls");
-            SaveAs(file);
+            Ui.SaveAs(file);
             ui.Click(page, "btnExport");
             Assert.Contains("导出成功!", ui.Messages);
             return new Workbook(file).Worksheets["校准记录"].Cells;

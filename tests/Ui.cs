@@ -91,6 +91,23 @@ namespace Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>Answers the next file dialog (Mono's) with this path, as a user types it.</summary>
+        public static void SaveAs(string path)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                if (form == null)
+                    return;
+                timer.Dispose();
+                object dialog = Ui.Field(form, "owner");
+                ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = path;
+                ((Button)Ui.Field(dialog, "openSaveButton")).PerformClick();
+            };
+            timer.Start();
+        }
+
         /// <summary>Runs the message loop until the condition holds or the time is up.</summary>
         public bool WaitFor(Func<bool> condition, int milliseconds = 15000)
         {
