@@ -87,13 +87,16 @@ namespace DevExpress.XtraEditors
 
     /// <summary>
     /// SplitContainer with DevExpress's model: Horizontal (panels side by side), SplitterPosition
-    /// (size of the fixed panel), and a panel that is hidden while Collapsed names it in CollapsePanel.
+    /// (size of the fixed panel), and a panel that is hidden while Collapsed names it in CollapsePanel:
+    /// as in DevExpress the splitter stays on screen, at the edge, and a click on it collapses or
+    /// restores that panel.
     /// </summary>
     public partial class SplitContainerControl : SplitContainer
     {
         bool collapsed;
         SplitCollapsePanel collapsePanel;
         int splitterPosition = -1;
+        int downDistance = -1;
 
         public SplitContainerControl()
         {
@@ -120,16 +123,29 @@ namespace DevExpress.XtraEditors
         int Extent => Orientation == Orientation.Vertical ? Width : Height;
         bool applying;
 
+        bool IsCollapsed => collapsed && collapsePanel != SplitCollapsePanel.None;
+
         void ApplyCollapse()
         {
-            Panel1Collapsed = collapsed && collapsePanel == SplitCollapsePanel.Panel1;
-            Panel2Collapsed = collapsed && collapsePanel == SplitCollapsePanel.Panel2;
-            ApplyPosition();
+            IsSplitterFixed = IsCollapsed;
+            if (!IsCollapsed) { ApplyPosition(); return; }
+            if (collapsePanel == SplitCollapsePanel.Panel1) Panel1MinSize = 0; else Panel2MinSize = 0;
+            applying = true;
+            try { SplitterDistance = collapsePanel == SplitCollapsePanel.Panel1 ? 0 : Math.Max(0, Extent - SplitterWidth); } catch (Exception) { } finally { applying = false; }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e) { downDistance = SplitterDistance; base.OnMouseDown(e); }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (collapsePanel != SplitCollapsePanel.None && SplitterDistance == downDistance && SplitterRectangle.Contains(e.Location))
+                Collapsed = !collapsed;
         }
 
         void ApplyPosition()
         {
-            if (splitterPosition < 0 || Panel1Collapsed || Panel2Collapsed) return;
+            if (splitterPosition < 0 || IsCollapsed) return;
             int d = FixedPanel == SplitFixedPanel.Panel2 ? Extent - splitterPosition - SplitterWidth : splitterPosition;
             d = Math.Max(Panel1MinSize, Math.Min(d, Extent - Panel2MinSize - SplitterWidth));
             if (d <= 0 || d == SplitterDistance) return;
@@ -137,11 +153,11 @@ namespace DevExpress.XtraEditors
             try { SplitterDistance = d; } catch (Exception) { } finally { applying = false; }
         }
 
-        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); ApplyPosition(); }
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); ApplyCollapse(); }
 
         void OnSplitterMoved()
         {
-            if (applying || Panel1Collapsed || Panel2Collapsed || splitterPosition < 0) return;
+            if (applying || IsCollapsed || splitterPosition < 0) return;
             splitterPosition = FixedPanel == SplitFixedPanel.Panel2 ? Extent - SplitterDistance - SplitterWidth : SplitterDistance;
         }
     }
