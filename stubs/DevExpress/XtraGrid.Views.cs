@@ -339,6 +339,9 @@ namespace DevExpress.XtraGrid.Views.Base
             try
             {
                 g.Columns.Clear();
+                // Columns keep their own widths until ApplyOptions: added in Fill mode they would be
+                // squeezed into the grid, and keep those widths if auto width is then turned off.
+                g.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                 foreach (GridColumn c in Columns.Where(c => c.Visible))
                 {
                     var dc = new DataGridViewTextBoxColumn
