@@ -132,7 +132,9 @@ namespace Tests
         public void Dispose()
         {
             dialogs.Stop();
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            // Last opened first: the page closes (its FormClosing stops its timers and link)
+            // before FormMain, whose closing would dispose it without a FormClosing.
+            foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().ToList())
                 form.Close();
             Pump(100);
             Main.Dispose();
