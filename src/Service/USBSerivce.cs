@@ -223,7 +223,9 @@ namespace BriraZo.Service
                                     Buffer.BlockCopy(item, 5, temp, 0, 60);
                                     listTemp.AddRange(temp);
                                 }
-                                string wavestatus = Encoding.Default.GetString(listTemp.Take(1024).ToArray()).Replace("\uF8F5", "").Replace("\0", "");
+                                // Erased (0xFF) bytes decode as U+F8F5 on Windows' code page 936 and as
+                                // U+00FF under Mono; both are dropped.
+                                string wavestatus = Encoding.Default.GetString(listTemp.Take(1024).ToArray()).Replace("\uF8F5", "").Replace("\u00FF", "").Replace("\0", "");
                                 if (wavestatus.Length > 0)
                                 {
                                     resultModel.ShowData = true;
