@@ -76,7 +76,7 @@ namespace BriraZo
                             // Each result string gets the dashed separator on the same line as its
                             // end, so a result that does not end in a line break runs straight
                             // into the dashes.
-                            sb.AppendLine(item + "------------------------------------------------------------------------------------------------------------------");
+                            sb.Append(item + "------------------------------------------------------------------------------------------------------------------\r\n");
                         }
 
                         // The whole text is written in one call using the system ANSI code page,
@@ -137,10 +137,10 @@ namespace BriraZo
                                 // column alignment padded with spaces is lost.
                                 string item = listgroupContent[j].Trim();
 
-                                sb.AppendLine(item);
+                                sb.Append(item + "\r\n");
                             }
 
-                            sb.AppendLine("------------------------------------------------------------------------------------------------------------------");
+                            sb.Append("------------------------------------------------------------------------------------------------------------------\r\n");
                             // This branch writes once per record, so a failure partway through
                             // leaves the earlier records in the file.
                             File.AppendAllText(fileName, sb.ToString(), Encoding.Default);

@@ -1184,11 +1184,11 @@ namespace BriraZo
                     System.IO.StreamReader aReader = new System.IO.StreamReader(fileName, Encoding.Default);
                     while ((ls_line = aReader.ReadLine()) != null)
                     {
-                        resultDatas.AppendLine(ls_line);
+                        resultDatas.Append(ls_line + "\r\n");
                     }
-                    // Records are separated by a fixed line of dashes followed by CRLF. AppendLine
-                    // writes CRLF on Windows, which is why the separator matches text joined
-                    // above. Any blank remainder before the first separator is dropped.
+                    // Records are separated by a fixed line of dashes followed by CRLF, which the
+                    // lines are joined with above. Any blank remainder before the first separator
+                    // is dropped.
                     string[] resultList = resultDatas.ToString().Split(new string[] { "------------------------------------------------------------------------------------------------------------------\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
                     if (DeviceModel == DeviceModelType.QUANOFEN6256.ToString() || DeviceModel == DeviceModelType.QUANOFEN3401.ToString())
