@@ -94,7 +94,7 @@ namespace Tests
         private static Cells Export(Ui ui, Form page)
         {
             string file = Path.Combine(ui.Replies, "calibration.xls");
-            Ui.SaveAs(file);
+            Ui.Answer(file);
             ui.Click(page, "btnExport");
             Assert.Contains("导出成功!", ui.Messages);
             return new Workbook(file).Worksheets["校准记录"].Cells;

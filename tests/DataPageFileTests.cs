@@ -25,8 +25,6 @@ namespace Tests
     public class DataPageFileTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "DataPageFileTests_" + Guid.NewGuid().ToString("N"));
-        private readonly Timer fileDialogs = new Timer { Interval = 100 };
-        private string nextFile;
 
         // Two 6256 records as the instrument stores them: a Stat.-LOG table and a Stat.-One block.
         private const string Rec1 = "Name:N001 Model:AWA6256\r\n2024-05-06 10:20:30\r\nStat.-LOG Tm=00:00:03 Ts=1s\r\nStart:2024-05-06 10:20:30\r\n"
@@ -40,35 +38,19 @@ namespace Tests
         public DataPageFileTests()
         {
             Directory.CreateDirectory(dir);
-            fileDialogs.Tick += (s, e) => AnswerFileDialog();
-            fileDialogs.Start();
         }
 
         public void Dispose()
         {
-            fileDialogs.Stop();
             Directory.Delete(dir, true);
-        }
-
-        private void AnswerFileDialog()
-        {
-            if (nextFile == null)
-                return;
-            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
-            if (form == null)
-                return;
-            object dialog = Ui.Field(form, "owner");
-            ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = nextFile;
-            nextFile = null;
-            ((Button)Ui.Field(dialog, "openSaveButton")).PerformClick();
         }
 
         /// <summary>Clicks a page button that opens a file dialog, answered with this file.</summary>
         private string ClickWithFile(Ui ui, Form page, string button, string file)
         {
-            nextFile = Path.Combine(dir, file);
+            Ui.Answer(Path.Combine(dir, file));
             ui.Click(page, button);
-            Assert.True(ui.WaitFor(() => nextFile == null && page.Enabled));
+            Assert.True(ui.WaitFor(() => page.Enabled));
             Ui.Pump(300);
             return Path.Combine(dir, file);
         }

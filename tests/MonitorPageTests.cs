@@ -56,36 +56,6 @@ namespace Tests
         static string Read(int address, int length) =>
             "41" + BitConverter.ToString(Entry("    ", address, length), 4).Replace("-", "");
 
-        // Fills the next dialog the page opens, as a user types into it: the InputBox's text box,
-        // or the save dialog's file name; then accepts it.
-        static void Answer(string text)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form.GetType().Name == "DialogForm")
-                    {
-                        var dialog = Ui.Field(form, "owner");
-                        ((Control)Ui.Field(dialog, "fileNameComboBox")).Text = text;
-                        timer.Stop();
-                        ((Button)Ui.Field(dialog, "openSaveButton")).PerformClick();
-                        return;
-                    }
-                    TextBox box = form.Controls.OfType<TextBox>().FirstOrDefault();
-                    if (form.Text == "提示信息" && box != null)
-                    {
-                        box.Text = text;
-                        timer.Stop();
-                        form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void OneSecondPollShowsEachAwa1ReplyUntilStopped()
         {
@@ -134,11 +104,11 @@ namespace Tests
             {
                 ui.Reply("AWA1", Awa1);
                 Form page = ui.Open("btnMonitor");
-                Answer("300");
+                Ui.Answer("300");
                 ui.Click(page, "btnCustom");
                 Assert.True(ui.WaitFor(() => ui.Messages.Contains("操作失败：间隔时间不能低于500毫秒，请输入正确的间隔时间！"), 5000));
                 Assert.Equal(0, Grid(page).RowCount);
-                Answer("700");
+                Ui.Answer("700");
                 ui.Click(page, "btnCustom");
                 Assert.True(ui.WaitFor(() => Grid(page).RowCount >= 2, 5000));
                 Assert.Equal("当前状态:自定义间隔监测 监测间隔:700毫秒", Status(page));
@@ -152,7 +122,7 @@ namespace Tests
             using (var ui = new Ui("QUANOFEN2001", "串口通信"))
             {
                 Form page = ui.Open("btnMonitor");
-                Answer("500");
+                Ui.Answer("500");
                 ui.Click(page, "btnCustom");
                 Assert.True(ui.WaitFor(() => ui.Messages.Any(m => m.StartsWith("读取超时：长时间没有接收到信息")), 12000));
                 Assert.Equal(0, Grid(page).RowCount);
@@ -170,7 +140,7 @@ namespace Tests
                 ui.Click(page, "btnSecond");
                 Assert.True(ui.WaitFor(() => Grid(page).RowCount >= 1, 5000));
                 ui.Click(page, "btnStop");
-                Answer(file);
+                Ui.Answer(file);
                 ui.Click(page, "btnExport");
                 Assert.True(ui.WaitFor(() => ui.Messages.Contains("导出成功!"), 5000));
                 Cells cells = new Workbook(file).Worksheets[0].Cells;

@@ -91,19 +91,34 @@ namespace Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
-        /// <summary>Answers the next file dialog (Mono's) with this path, as a user types it.</summary>
-        public static void SaveAs(string path)
+        /// <summary>
+        /// Fills the next dialog the page opens, as a user types into it: the save or open dialog's
+        /// file name, or the InputBox's text box; then accepts it.
+        /// </summary>
+        public static void Answer(string text)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
-                if (form == null)
-                    return;
-                timer.Dispose();
-                object dialog = Ui.Field(form, "owner");
-                ((ComboBox)Ui.Field(dialog, "fileNameComboBox")).Text = path;
-                ((Button)Ui.Field(dialog, "openSaveButton")).PerformClick();
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name == "DialogForm")
+                    {
+                        var dialog = Field(form, "owner");
+                        ((Control)Field(dialog, "fileNameComboBox")).Text = text;
+                        timer.Stop();
+                        ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                        return;
+                    }
+                    TextBox box = form.Controls.OfType<TextBox>().FirstOrDefault();
+                    if (form.Text == "提示信息" && box != null)
+                    {
+                        box.Text = text;
+                        timer.Stop();
+                        form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                        return;
+                    }
+                }
             };
             timer.Start();
         }
