@@ -690,7 +690,6 @@ namespace BriraZo
             SendCommand(commandCode);
             //关闭按钮用来显示数据 不显示等待窗体
             ExecutionTime = System.DateTime.Now;
-            this.Enabled = false;
             //开启定时器
             timer1.Start();
         }
