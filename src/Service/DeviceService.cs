@@ -1635,11 +1635,11 @@ namespace BriraZo.Service
                     if (indexList2.Count > 1)
                     {
                         // The last interval marker is not processed because its 1024-byte block
-                        // may still be arriving. Going backwards keeps the earlier marker
-                        // positions valid while ranges are removed.
-                        for (int i = indexList2.Count - 2; i >= 0; i--)
+                        // may still be arriving. The blocks are handed on in arrival order; each
+                        // one removed moves the later markers 22 + 1024 bytes nearer the start.
+                        for (int i = 0; i < indexList2.Count - 1; i++)
                         {
-                            int startIndex = (int)indexList2[i];
+                            int startIndex = (int)indexList2[i] - i * (22 + 1024);
                             List<byte> back = listByte.Skip(startIndex + 22).Take(1024).ToList();
                             OnDealedDataEvent(new ResultModel { listByte = back });
                             // 22 is the length of the interval marker, so each step removes the
