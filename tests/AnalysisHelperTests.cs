@@ -17,7 +17,7 @@ namespace Tests
         [Fact]
         public void ARecordIsParsedIntoItsFields()
         {
-            ResultModel m = Parse("Name\tAWA2001\r\nRun@\t0003\r\nRUN MODE:\t24H,hourly\r\nLAeq,T(dB)\t55.2\r\nE(Pa^2h)\t0.12\t\t0.34\r\n");
+            ResultModel m = Parse("Name\tQUANOFEN2001\r\nRun@\t0003\r\nRUN MODE:\t24H,hourly\r\nLAeq,T(dB)\t55.2\r\nE(Pa^2h)\t0.12\t\t0.34\r\n");
             Assert.Equal(new[] { "0003", "24H,hourly", "55.2", "0.12", "0.34" }, new[] { m.Run, m.RunMdoel, m.LAeqT, m.Epa2h_0, m.Epa2h_1 });
         }
 

@@ -59,13 +59,13 @@ namespace Tests
         }
 
         private static string Record6256(string date, string sensitivity) =>
-            "校准日期 :" + date + "\r\n环境条件:23C 50%RH\r\n传感器型号:AWA14423\r\n传感器串号:123456\r\n传感器灵敏度:Lx=" + sensitivity +
+            "校准日期 :" + date + "\r\n环境条件:23C 50%RH\r\n传感器型号:QUANOFEN14423\r\n传感器串号:123456\r\n传感器灵敏度:Lx=" + sensitivity +
             "\r\n测量范围:30-130dB\r\n校准器频率:1000Hz\r\n振动校准幅值:10m/s^2\r\n声校准器声压级:94.0dB\r\n自由场修正量:-0.2dB\r\n";
 
         private static string Record3401(string date, string sensitivity) =>
-            "校准日期 :" + date + "\r\n校准幅值:10.00m/s^2\r\n校准器频率:159.2Hz\r\n传感器型号:AWA14400\r\n传感器串号:556677\r\n传感器灵敏度:Lx=" + sensitivity + "mV/m.s^-2\r\n";
+            "校准日期 :" + date + "\r\n校准幅值:10.00m/s^2\r\n校准器频率:159.2Hz\r\n传感器型号:QUANOFEN14400\r\n传感器串号:556677\r\n传感器灵敏度:Lx=" + sensitivity + "mV/m.s^-2\r\n";
 
-        private const string Info = "型号:AWA5688\r\n机号:18001\r\n传感器:MP201-230456\r\n";
+        private const string Info = "型号:QUANOFEN5688\r\n机号:18001\r\n传感器:S-230456\r\n";
 
         private static GridView Grid(Form page) => (GridView)Ui.Field(page, "gridView1");
 
@@ -115,9 +115,9 @@ namespace Tests
                 Assert.Equal("94.1", Cell(page, 1, "Lx"));
 
                 Cells cells = Export(ui, page);
-                Assert.Equal("AWA5688", cells[0, 1].Value);
+                Assert.Equal("QUANOFEN5688", cells[0, 1].Value);
                 Assert.Equal("18001", cells[0, 3].Value);
-                Assert.Equal("MP201", cells[0, 5].Value);
+                Assert.Equal("S", cells[0, 5].Value);
                 Assert.Equal("Lx (dB)", cells[2, 1].Value);
                 Assert.Equal("2023-06-02 11:30:00", cells[4, 0].Value);
                 Assert.Equal(93.8, Convert.ToDouble(cells[3, 1].Value));
@@ -142,7 +142,7 @@ namespace Tests
                 Assert.Equal("12.5  (mv)", Cell(page, 2, "Lx"));
 
                 Cells cells = Export(ui, page);
-                Assert.Equal("AWA5688", cells[0, 1].Value);
+                Assert.Equal("QUANOFEN5688", cells[0, 1].Value);
                 Assert.Equal("230456", cells[0, 7].Value);
             }
         }
@@ -224,17 +224,17 @@ namespace Tests
             using (var ui = new Ui("QUANOFEN2001", "串口通信"))
             {
                 ui.Reply("AWAG", "<AWAG>" + Info + "</Data>");
-                ui.Reply("AWAJ", "<AWAJ>传感器串号:MP201-230456\r\n</Data>");
+                ui.Reply("AWAJ", "<AWAJ>传感器串号:S-230456\r\n</Data>");
                 var page = ui.Open("btnDeviceInfo");
                 Assert.True(ui.WaitFor(() => Lines(page).Length == 4));
-                Assert.Equal(new[] { "型号:AWA5688", "机号:18001", "传感器:MP201-230456", "传感器串号:MP201-230456" }, Lines(page));
+                Assert.Equal(new[] { "型号:QUANOFEN5688", "机号:18001", "传感器:S-230456", "传感器串号:S-230456" }, Lines(page));
             }
             using (var ui = new Ui("QUANOFEN3001"))
             {
                 ui.Reply("4100800008000400", Frames(Gbk.GetBytes(Info)), "C253_1302");
                 var page = ui.Open("btnDeviceInfo");
                 Assert.True(ui.WaitFor(() => Lines(page).Length > 0));
-                Assert.Equal(new[] { "型号:AWA5688", "机号:18001", "传感器:MP201-230456" }, Lines(page));
+                Assert.Equal(new[] { "型号:QUANOFEN5688", "机号:18001", "传感器:S-230456" }, Lines(page));
             }
         }
     }

@@ -27,9 +27,9 @@ namespace Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), "DataPageFileTests_" + Guid.NewGuid().ToString("N"));
 
         // Two 6256 records as the instrument stores them: a Stat.-LOG table and a Stat.-One block.
-        private const string Rec1 = "Name:N001 Model:AWA6256\r\n2024-05-06 10:20:30\r\nStat.-LOG Tm=00:00:03 Ts=1s\r\nStart:2024-05-06 10:20:30\r\n"
+        private const string Rec1 = "Name:N001 Model:QUANOFEN6256\r\n2024-05-06 10:20:30\r\nStat.-LOG Tm=00:00:03 Ts=1s\r\nStart:2024-05-06 10:20:30\r\n"
             + "No. LAeq(dB) LAFmax(dB)\r\n1 60.1 65.2\r\n2 61.3 66.4\r\n3 59.8 64.0\r\n";
-        private const string Rec2 = "Name:N002 Model:AWA6256\r\n2024-05-06 11:00:00\r\nStat.-One Tm=00:01:00\r\nStart:2024-05-06 11:00:00\r\nEnd:2024-05-06 11:01:00\r\n"
+        private const string Rec2 = "Name:N002 Model:QUANOFEN6256\r\n2024-05-06 11:00:00\r\nStat.-One Tm=00:01:00\r\nStart:2024-05-06 11:00:00\r\nEnd:2024-05-06 11:01:00\r\n"
             + "Run:1\r\nStatistics:Fast-A\r\nLAeqT=60.1dB LAmax=70.2dB\r\nStatistics:Slow-C\r\nLAeqT=58.3dB LAmax=66.0dB\r\n";
         private static readonly string Dashes = new string('-', 114) + "\r\n";
         // The .txt export of both records, as the program writes it on Windows.
@@ -96,9 +96,9 @@ namespace Tests
         {
             string channels = string.Concat("XYZT".Select((c, i) => "Channel:" + c + "\r\narms\t" + (i + 1) + ".1\r\nVLa\t1" + (i + 1) + "0.5\r\npeak\t1.9\r\nawh4h\t1.2\r\nVLwh\t9" + (i + 1) + ".0\r\n"));
             byte[] flash = Enumerable.Repeat((byte)0xFF, 0x10000).ToArray();
-            byte[] records = Rec3301("Name:\tR1\r\nModel:\tAWA3301\r\nRun@\t2024-05-06 12:00:00\r\nLAeq,T(dB)\t70.2\r\nLpeak(dBZ)\t98.1\r\nL05(dB)\t75.0\r\nL95(dB)\t64.0\r\n",
+            byte[] records = Rec3301("Name:\tR1\r\nModel:\tQUANOFEN3301\r\nRun@\t2024-05-06 12:00:00\r\nLAeq,T(dB)\t70.2\r\nLpeak(dBZ)\t98.1\r\nL05(dB)\t75.0\r\nL95(dB)\t64.0\r\n",
                     12, new short[] { 702, 803 }, new short[] { 712, 815 }, new short[] { 698, 790 })
-                .Concat(Rec3301("Name:\tR2\r\nModel:\tAWA3301\r\nRun@\t2024-05-06 14:20:00\r\n" + channels, 14, new short[] { 650, 700 }, new short[] { 655, 705 })).ToArray();
+                .Concat(Rec3301("Name:\tR2\r\nModel:\tQUANOFEN3301\r\nRun@\t2024-05-06 14:20:00\r\n" + channels, 14, new short[] { 650, 700 }, new short[] { 655, 705 })).ToArray();
             records.CopyTo(flash, 0);
             for (int block = 0; block < 4; block++)
             {

@@ -23,7 +23,7 @@ namespace Tests
 
         // A stored record as the instrument writes it: tab-separated label and value lines.
         static string Record(string run, string laeq) =>
-            "Name\tAWA2001\r\nRun@\t" + run + "\r\nRUN MODE:\tManual\r\nLpeak(dBZ)\t90.1\r\nLAeq,T(dB)\t" + laeq + "\r\n(Hz)\tdB\r\n" +
+            "Name\tQUANOFEN2001\r\nRun@\t" + run + "\r\nRUN MODE:\tManual\r\nLpeak(dBZ)\t90.1\r\nLAeq,T(dB)\t" + laeq + "\r\n(Hz)\tdB\r\n" +
             "31Hz5\t40.1\r\n63Hz\t42.0\r\n125Hz\t44.2\r\n250Hz\t46.3\r\n500Hz\t48.4\r\n1kHz\t50.5\r\n2kHz\t52.6\r\n4kHz\t54.7\r\n8kHz\t56.8\r\n";
 
         static byte[] Pad(string text, int size) => Encoding.ASCII.GetBytes(text).Concat(new byte[size]).Take(size).ToArray();
@@ -99,14 +99,14 @@ namespace Tests
                 ui.Reply("AWAF02048", Page(2048, Pad(Record("0001", "56.3"), 256)));
                 ui.Reply("AWAF02049", Page(2049, Pad(Record("0002", "61.7"), 256)));
                 ui.Reply("AWAF02050", Page(2050, Erased(256)));
-                ui.Reply("AWAG", "<AWAG>\r\nModel:AWA2001\r\n</Data>");
+                ui.Reply("AWAG", "<AWAG>\r\nModel:QUANOFEN2001\r\n</Data>");
                 FormDataManage page = Open(ui);
                 Assert.True(Read(ui, page, "btnReadData"));
                 // Nine bands with values make a 1/1 octave result.
                 Assert.Equal(new[] { "测量结果", "0001", "总值", "1/1OCT分析", "0002", "总值", "1/1OCT分析" }, Names(page));
                 // The page lets the port go when it is left, so the next page reads from it.
                 Form info = ui.Open("btnDeviceInfo");
-                Assert.True(ui.WaitFor(() => ((Control)Ui.Field(info, "fmContent")).Text.Contains("Model:AWA2001")));
+                Assert.True(ui.WaitFor(() => ((Control)Ui.Field(info, "fmContent")).Text.Contains("Model:QUANOFEN2001")));
                 // Each block was handled once: one request for each next block.
                 Assert.Equal(new[] { "AWAF02048", "AWAF02049", "AWAF02050", "AWAG" }, Commands(ui).Take(4));
             }

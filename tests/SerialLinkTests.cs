@@ -18,7 +18,7 @@ namespace Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "replies-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            string reply = "<AWAG>\r\nModel:AWA5688\r\n</Data>";
+            string reply = "<AWAG>\r\nModel:QUANOFEN5688\r\n</Data>";
             File.WriteAllBytes(Path.Combine(folder, "AWAG"), Encoding.ASCII.GetBytes(reply));
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/SerialDevice/bin/Debug/net48/SerialDevice.exe");
             File.Delete("/dev/ttyS98");
