@@ -1051,8 +1051,10 @@ namespace BriraZo.Service
                 }
                 else if (awabCount > 0)
                 {
-                    // This fallback forwards raw bytes without clearing the text buffer.
+                    // This fallback forwards raw bytes (AWAH screens) and drops their text too, so
+                    // the text buffer does not grow by a screen with every poll.
                     OnDealedDataEvent(new ResultModel { listByte = listByte, });
+                    smallPackageSB.Clear();
                     listByte.Clear();
                 }
 
