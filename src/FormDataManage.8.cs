@@ -475,6 +475,7 @@ namespace BriraZo
                 fmChartType.Properties.Items.Add("折线图");
                 fmChartType.SelectedIndex = 0;
                 FormUIHelper.ShowWaitForm("提示信息", "正在读取数据,请稍等!");
+                ExecutionTime = DateTime.Now;
                 timer1.Interval = 5000;
                 timer1.Start();
             }
@@ -591,6 +592,7 @@ namespace BriraZo
                 fmChartType.Properties.Items.Add("折线图");
                 fmChartType.SelectedIndex = 0;
                 FormUIHelper.ShowWaitForm("提示信息", "正在读取数据,请稍等!");
+                ExecutionTime = DateTime.Now;
                 timer1.Interval = 5000;
                 timer1.Start();
             }

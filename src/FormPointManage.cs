@@ -202,6 +202,7 @@ namespace BriraZo
 
             // The timer ticks every 5 s. The timeout itself fires 30 s after ExecutionTime, which
             // each reply handler refreshes.
+            ExecutionTime = DateTime.Now;
             timer1.Interval = 5000;
             timer1.Start();
             FormUIHelper.ShowWaitForm("提示信息", "正在查询数据中，请稍等......");
