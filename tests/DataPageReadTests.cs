@@ -83,14 +83,6 @@ namespace Tests
         static ViewType[] Views(FormDataManage page) =>
             Field<ChartControl>(page, "chartControl1").Series.Cast<Series>().Where(s => s.Points.Count > 0).Select(s => s.View is BarSeriesView ? ViewType.Bar : ViewType.Line).ToArray();
 
-        // The serial commands the stand-in got, in order (it prints each by name).
-        static string[] Commands(Ui ui)
-        {
-            var device = (Process)Ui.Field(ui, "device");
-            device.Kill();
-            return device.StandardOutput.ReadToEnd().Split('\n').Where(l => l.StartsWith("AWA")).Select(l => l.Split(' ')[0]).ToArray();
-        }
-
         [Fact]
         public void StoredResultsAreReadOverSerial()
         {
@@ -108,7 +100,7 @@ namespace Tests
                 Form info = ui.Open("btnDeviceInfo");
                 Assert.True(ui.WaitFor(() => ((Control)Ui.Field(info, "fmContent")).Text.Contains("Model:QUANOFEN2001")));
                 // Each block was handled once: one request for each next block.
-                Assert.Equal(new[] { "AWAF02048", "AWAF02049", "AWAF02050", "AWAG" }, Commands(ui).Take(4));
+                Assert.Equal(new[] { "AWAF02048", "AWAF02049", "AWAF02050", "AWAG" }, ui.Commands().Take(4));
             }
         }
 
@@ -219,7 +211,7 @@ namespace Tests
                 Assert.True(Read(ui, page, "btnReadData"));
                 Ui.Pump(500);
                 Assert.Equal(new[] { "测量结果", "0001", "总值", "1/1OCT分析", "0002", "总值", "1/1OCT分析" }, Names(page));
-                Assert.Equal(new[] { "AWAF01024", "AWAF02048", "AWAF02049", "AWAF02050" }, Commands(ui));
+                Assert.Equal(new[] { "AWAF01024", "AWAF02048", "AWAF02049", "AWAF02050" }, ui.Commands());
             }
         }
     }

@@ -19,31 +19,18 @@ namespace Tests
         // A set command is answered with command length + 4 bytes; byte [len-2] '?' means failure.
         static void Answer(Ui ui, string command, char status = '!') => ui.Reply(command, "<" + command + ":" + status + ">");
 
-        static Form Open(Ui ui, List<string> heard)
-        {
-            // The stand-in prints each command it gets by its name ("AHAF2  -> 9 bytes").
-            var device = (Process)Ui.Field(ui, "device");
-            device.OutputDataReceived += (s, e) => { if (e.Data != null) lock (heard) heard.Add(e.Data.Split(new[] { "  " }, StringSplitOptions.None)[0]); };
-            device.BeginOutputReadLine();
-            Form page = ui.Open("btnDeviceInfo");
-            // Ui.Dispose closes the main window first, and a page closed with it never closes its
-            // port, which then reads nothing in a busy loop once the stand-in is gone: the page is
-            // closed first, as leaving it does.
-            ui.Main.FormClosing += (s, e) => page.Close();
-            return page;
-        }
+        static Form Open(Ui ui) => ui.Open("btnDeviceInfo");
 
         static void Pick(Form page, string combo, int index) => ((ComboBoxEdit)Ui.Field(page, combo)).SelectedIndex = index;
 
-        static bool Heard(List<string> heard, string command) { lock (heard) return heard.Contains(command); }
+        static bool Heard(Ui ui, string command) { lock (ui.Heard) return ui.Heard.Contains(command); }
 
         [Fact]
         public void EachSettingSendsItsCommandAndShowsTheAnswer()
         {
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
             {
-                var heard = new List<string>();
-                Form page = Open(ui, heard);
+                Form page = Open(ui);
                 foreach (string c in new[] { "AHAF2", "AHAH1", "AHAF0", "AHAR11", "AHAI11", "AHAP5250314102030", "AHAA200", "AHAA102", "AHAB0108" })
                     Answer(ui, c);
                 Answer(ui, "AHAJ2", '?');
@@ -68,8 +55,8 @@ namespace Tests
                 Assert.Equal(new[] { "操作成功", "操作成功", "操作成功", "操作失败", "操作成功", "操作成功", "操作成功", "操作成功", "操作成功", "操作成功", "操作成功" }, ui.Messages);
                 // Changing the sample rate clears the high-pass choice without sending "AHAH-1";
                 // the front supply is set with "AHAI".
-                Assert.False(Heard(heard, "AHAH-1"));
-                Assert.True(Heard(heard, "AHAI11"));
+                Assert.False(Heard(ui, "AHAH-1"));
+                Assert.True(Heard(ui, "AHAI11"));
             }
         }
 
@@ -78,8 +65,7 @@ namespace Tests
         {
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
             {
-                var heard = new List<string>();
-                Form page = Open(ui, heard);
+                Form page = Open(ui);
                 foreach (string c in new[] { "AHAKr", "AHAKe", "AHAKP", "AHAKp" })
                     Answer(ui, c);
                 foreach (string button in new[] { "btnStartRecord", "btnCloseRecord", "btnOpenStart", "btnCloseStart" })
@@ -92,7 +78,7 @@ namespace Tests
                 ui.Click(page, "btnReset");
                 Assert.True(ui.WaitFor(() => ui.Messages.Count == 5));
                 Assert.Equal(new[] { "操作成功", "操作成功", "操作成功", "操作成功", "复位成功!" }, ui.Messages);
-                Assert.True(Heard(heard, "AHAKs"));
+                Assert.True(Heard(ui, "AHAKs"));
             }
         }
 
@@ -101,8 +87,7 @@ namespace Tests
         {
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
             {
-                var heard = new List<string>();
-                Form page = Open(ui, heard);
+                Form page = Open(ui);
                 // <AHAKL> DB 01 AHAd_08k08b1024: + 1024 PCM bytes, then <AHAd>AHAd_08k08b1024: + 1024 bytes, repeated.
                 var stream = new List<byte>(Encoding.ASCII.GetBytes("<AHAKL>")) { 0xDB, 0x01 };
                 var pcm = new List<byte>();
@@ -120,7 +105,7 @@ namespace Tests
                 // The last block is held until the next marker comes.
                 Assert.True(ui.WaitFor(() => sound.BufferedBytes >= 7 * 1024));
                 ui.Click(page, "btnCloseUp");
-                Assert.True(ui.WaitFor(() => Heard(heard, "AHAKl") && !((Timer)Ui.Field(page, "timer1")).Enabled));
+                Assert.True(ui.WaitFor(() => Heard(ui, "AHAKl") && !((Timer)Ui.Field(page, "timer1")).Enabled));
                 Assert.True(page.Enabled);
                 Assert.Empty(ui.Messages);
                 // The player, made with a callback window, took its two buffers before the sound
@@ -136,7 +121,7 @@ namespace Tests
         {
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
             {
-                Form page = Open(ui, new List<string>());
+                Form page = Open(ui);
                 ui.Reply("AHAO0", "<AHAO>$QUANOFEN2026\0SN=000000001\0FQ=8192Hz\0</AHAO>");
                 ui.Reply("AHAO1", "<AHAO>V=3.96\0CA=4mA\0</AHAO>");
                 ui.Reply("AHAO2", "<AHAO>SD=2025/03/14\0ST=10:20:31\0</AHAO>");
@@ -171,7 +156,7 @@ namespace Tests
         {
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
             {
-                GridView grid = List(ui, Open(ui, new List<string>()), "AHAD0", Root);
+                GridView grid = List(ui, Open(ui), "AHAD0", Root);
                 Assert.Equal("2025/03/14 10:20:30", grid.GetRowCellValue(0, "Time"));
                 Assert.Equal("[ DIR] DATA", grid.GetRowCellValue(0, "Name"));
                 Assert.Equal("2025/03/13 09:00:00", grid.GetRowCellValue(1, "Time"));
@@ -184,14 +169,13 @@ namespace Tests
         {
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
             {
-                var heard = new List<string>();
-                Form page = Open(ui, heard);
+                Form page = Open(ui);
                 List(ui, page, "AHAD0", Root).FocusedRowHandle = 0;
                 ui.Reply("AHACDATA]", "<AHAC_OK>\r\n");
                 ui.Click(page, "btnFileChangePath");
                 Assert.True(ui.WaitFor(() => ui.Messages.Count == 1 && page.Enabled));
                 Assert.Equal("操作成功；查看操作结果请重新获取目录。", ui.Messages[0]);
-                Assert.True(Heard(heard, "AHACDATA]"));
+                Assert.True(Heard(ui, "AHACDATA]"));
             }
         }
 
@@ -200,7 +184,7 @@ namespace Tests
         {
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
             {
-                Form page = Open(ui, new List<string>());
+                Form page = Open(ui);
                 List(ui, page, "AHAD1", Current).FocusedRowHandle = 0;
                 byte[] pcm = Enumerable.Range(0, 800).Select(i => (byte)(128 + 100 * Math.Sin(i / 5.0))).ToArray();
                 var wav = new MemoryStream();
@@ -236,14 +220,13 @@ namespace Tests
         {
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
             {
-                var heard = new List<string>();
-                Form page = Open(ui, heard);
+                Form page = Open(ui);
                 List(ui, page, "AHAD1", Current).FocusedRowHandle = 1;
                 ui.Reply("AHAE25031402.WAV]", "<AHAE_OK>\r\n");
                 ui.Click(page, "btnFileDelete");
                 Assert.True(ui.WaitFor(() => ui.Messages.Count == 1 && page.Enabled));
                 Assert.Equal("删除成功；查看操作结果请重新获取目录。", ui.Messages[0]);
-                Assert.True(Heard(heard, "AHAE25031402.WAV]"));
+                Assert.True(Heard(ui, "AHAE25031402.WAV]"));
             }
         }
     }

@@ -77,15 +77,6 @@ namespace Tests
         private static string[] Names(Form page) =>
             Enumerable.Range(0, View(page).RowCount).Select(i => View(page).GetRowCellValue(i, "origin").ToString()).ToArray();
 
-        // The serial commands the stand-in got, in order (it prints each by name after a 50 ms quiet gap).
-        private static string[] Commands(Ui ui)
-        {
-            Ui.Pump(300);
-            var device = (Process)Ui.Field(ui, "device");
-            device.Kill();
-            return device.StandardOutput.ReadToEnd().Split('\n').Skip(1).Select(l => l.Split(' ')[0]).ToArray();
-        }
-
         // The USB reports sent meanwhile (the USB replacement prints bytes 1-8 of each).
         private static string[] UsbReports(Action act)
         {
@@ -116,7 +107,7 @@ namespace Tests
                 View(page).SetRowCellValue(1, "origin", "西门");
                 ui.Click(page, "btnSave");
                 Assert.True(ui.WaitFor(() => ui.Messages.Contains("保存成功！"), 10000));
-                string[] commands = Commands(ui);
+                string[] commands = ui.Commands();
                 Assert.Contains("4157416D0E00665F6E616D65BA03", commands);
                 byte[][] frames = commands.Where(c => c.StartsWith("41574170")).Select(Bytes).ToArray();
                 Assert.Equal(2, frames.Length);
@@ -142,7 +133,7 @@ namespace Tests
                 ui.Click(page, "btnSave");
                 Assert.True(ui.WaitFor(() => ui.Messages.Contains("保存成功！"), 10000));
                 Assert.Equal(new[] { "5700E003085AA500", "5700E00308000800", Hex(Slots(2048, 0, "三号点", "末点")) },
-                    Commands(ui).SkipWhile(c => c != "5700E003085AA500").Take(3));
+                    ui.Commands().SkipWhile(c => c != "5700E003085AA500").Take(3));
             }
         }
 
@@ -213,7 +204,7 @@ namespace Tests
                 // Each screen drawn leaves no text behind: the service's text buffer grew by a
                 // screen every 500 ms, and the work on it each poll with it, until the mirror lagged.
                 Assert.InRange(((BriraZo.Service.DeviceService)Ui.Field(page, "DeviceService")).smallPackageSB.Length, 0, 1100);
-                string[] commands = Commands(ui);
+                string[] commands = ui.Commands();
                 Assert.True(commands.Count(c => c == "AWAH") >= 2);
                 // A key pressed just after a poll reaches the stand-in in one command with it.
                 Assert.Equal(new[] { "AWAKs", "AWAKx", "AWAKe", "AWAKu", "AWAKl", "AWAKr", "AWAKd" },

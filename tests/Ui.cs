@@ -23,6 +23,8 @@ namespace Tests
         public readonly string Replies = Path.Combine(Path.GetTempPath(), "replies-" + Guid.NewGuid().ToString("N"));
         private readonly System.Windows.Forms.Timer dialogs = new System.Windows.Forms.Timer { Interval = 100 };
         private Process device;
+        /// <summary>The commands the serial stand-in got, in order, by the names it prints.</summary>
+        public readonly List<string> Heard = new List<string>();
         // One port per test process, so that runs side by side don't share a stand-in.
         public static readonly int PortNumber = 100 + Process.GetCurrentProcess().Id % 800;
         public static readonly string Port = "/dev/ttyS" + PortNumber;
@@ -43,6 +45,12 @@ namespace Tests
                 string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/SerialDevice/bin/Debug/net48/SerialDevice.exe");
                 File.Delete(Port);
                 device = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + PortNumber + " \"" + Replies + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                device.OutputDataReceived += (s, e) =>
+                {
+                    if (e.Data != null && e.Data.Contains("  "))
+                        lock (Heard) Heard.Add(e.Data.Split(new[] { "  " }, StringSplitOptions.None)[0]);
+                };
+                device.BeginOutputReadLine();
                 for (int i = 0; i < 100 && !File.Exists(Port); i++)
                     Thread.Sleep(100);
             }
@@ -64,6 +72,13 @@ namespace Tests
         public void Reply(string name, string text, string usbDevice = null)
         {
             Reply(name, Encoding.Default.GetBytes(text), usbDevice);
+        }
+
+        /// <summary>The commands heard so far, once the stand-in's printout has caught up.</summary>
+        public string[] Commands()
+        {
+            Pump(300);
+            lock (Heard) return Heard.ToArray();
         }
 
         /// <summary>Clicks a menu button of FormMain and returns the page it shows.</summary>
