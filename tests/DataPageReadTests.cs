@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using BriraZo;
+using BriraZo.Service;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -91,16 +92,15 @@ namespace Tests
                 ui.Reply("AWAF02048", Page(2048, Pad(Record("0001", "56.3"), 256)));
                 ui.Reply("AWAF02049", Page(2049, Pad(Record("0002", "61.7"), 256)));
                 ui.Reply("AWAF02050", Page(2050, Erased(256)));
-                ui.Reply("AWAG", "<AWAG>\r\nModel:QUANOFEN2001\r\n</Data>");
                 FormDataManage page = Open(ui);
                 Assert.True(Read(ui, page, "btnReadData"));
                 // Nine bands with values make a 1/1 octave result.
                 Assert.Equal(new[] { "测量结果", "0001", "总值", "1/1OCT分析", "0002", "总值", "1/1OCT分析" }, Names(page));
-                // The page lets the port go when it is left, so the next page reads from it.
-                Form info = ui.Open("btnDeviceInfo");
-                Assert.True(ui.WaitFor(() => ((Control)Ui.Field(info, "fmContent")).Text.Contains("Model:QUANOFEN2001")));
                 // Each block was handled once: one request for each next block.
-                Assert.Equal(new[] { "AWAF02048", "AWAF02049", "AWAF02050", "AWAG" }, ui.Commands().Take(4));
+                Assert.Equal(new[] { "AWAF02048", "AWAF02049", "AWAF02050" }, ui.Commands());
+                // The page lets the port go when it is left, so the next page can open it.
+                ui.Open("btnDeviceManage");
+                Assert.False(((SerialCommunicationService)Ui.Field(page, "SerialService")).IsOpen());
             }
         }
 
