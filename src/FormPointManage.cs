@@ -728,11 +728,20 @@ namespace BriraZo
         {
             if (timer1.Enabled)
             {
-                // The timeout only closes the wait form and shows an error. Handlers that were
-                // added stay subscribed.
+                // The timeout closes the wait form and shows an error. The read is given up: the
+                // handler it added comes off, so the next read's replies are handled once.
                 if (DateTime.Now > ExecutionTime.AddSeconds(30))
                 {
                     timer1.Enabled = false;
+                    if (SeriaModel == "串口通信")
+                    {
+                        DeviceService.RaiseDealedDataEvent -= DeviceService_RaiseDealedDataEvent;
+                        DeviceService.RaiseDealedDataEvent -= DeviceService_RaiseDealedDataEventBy3301;
+                    }
+                    else
+                    {
+                        UsbService.RaiseDealedDataEvent -= USBService_RaiseDealedDataEvent;
+                    }
                     FormUIHelper.CloseWaitForm();
                     FormUIHelper.ShowMessage("读取超时：长时间没有接收到信息，请检查设备是否连接正常后再次进行读取操作！", MessageType.Error);
                 }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -114,6 +115,27 @@ namespace Tests
                 Assert.Equal(Cat("AWAp", new byte[] { 0x0C, 0x04, 0x00, 0xC8, 0x00, 0x08 }, Slots(1024, 0, "测点A", "西门", "北厂界12345")), frames[0].Take(1034));
                 Assert.Equal(Cat("AWAp", new byte[] { 0x0C, 0x04, 0x00, 0xCC, 0x00, 0x08 }, new byte[1024]), frames[1].Take(1034));
                 Assert.All(frames, f => Assert.Equal(f.Take(1034).Sum(b => b), f[1034] + f[1035] * 256));
+            }
+        }
+
+        [Fact]
+        public void AReadAfterATimedOutReadShowsEachNameOnce()
+        {
+            using (var ui = new Ui("QUANOFEN2001", "串口通信"))
+            {
+                ui.Reply("AWAP02", Cat("AWAP02", new byte[1], Slots(1024, 60, "一", "二", "三", "四"), "<AWAP>"));
+                var page = ui.Open("btnPointManage");
+                ui.Click(page, "btnRead");
+                Assert.True(ui.WaitFor(() => ui.Commands().Contains("AWAP03"), 5000));
+                // 30 s go by without the second half.
+                page.GetType().GetField("ExecutionTime", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, DateTime.Now.AddSeconds(-31));
+                Assert.True(ui.WaitFor(() => ui.Messages.Any(m => m.StartsWith("读取超时")), 8000));
+
+                ui.Reply("AWAP03", Cat("AWAP03", new byte[1], Slots(1024, 0, "五", "六"), "<AWAP>"));
+                ui.Click(page, "btnRead");
+                Assert.True(ui.WaitFor(() => Names(page).Length >= 6, 5000));
+                Ui.Pump(1000);
+                Assert.Equal(new[] { "一", "二", "三", "四", "五", "六" }, Names(page));
             }
         }
 
