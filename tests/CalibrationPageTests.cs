@@ -231,10 +231,11 @@ namespace Tests
             }
             using (var ui = new Ui("QUANOFEN3001"))
             {
-                ui.Reply("4100800008000400", Frames(Gbk.GetBytes(Info)), "C253_1302");
+                // 敏 spans the first two reports (payload bytes 59 and 60).
+                ui.Reply("4100800008000400", Frames(Gbk.GetBytes(Info + "供电:5V\r\n灵敏度:9.87mV/(m/s^2)")), "C253_1302");
                 var page = ui.Open("btnDeviceInfo");
                 Assert.True(ui.WaitFor(() => Lines(page).Length > 0));
-                Assert.Equal(new[] { "型号:QUANOFEN5688", "机号:18001", "传感器:S-230456" }, Lines(page));
+                Assert.Equal(new[] { "型号:QUANOFEN5688", "机号:18001", "传感器:S-230456", "供电:5V", "灵敏度:9.87mV/(m/s^2)" }, Lines(page));
             }
         }
     }

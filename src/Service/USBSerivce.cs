@@ -155,7 +155,6 @@ namespace BriraZo.Service
                     }
                     else if (commandAddress == 5)
                     {
-                        StringBuilder s = new StringBuilder();
                         List<byte> listByteCalibration = new List<byte>();
                         foreach (var item in listByte)
                         {
@@ -164,10 +163,11 @@ namespace BriraZo.Service
                             // give 1080 bytes.
                             Buffer.BlockCopy(item, 5, temp, 0, 60);
                             listByteCalibration.AddRange(temp);
-                            string v = Encoding.GetEncoding("gb2312").GetString(temp);
-                            s.Append(v);
                         }
-                        OnDealedDataEvent(new ResultModel() { Content = s.ToString(), listByte = listByteCalibration });
+                        // Decoded as one text, so a character whose two bytes fall in two packets
+                        // stays whole.
+                        string v = Encoding.GetEncoding("gb2312").GetString(listByteCalibration.ToArray());
+                        OnDealedDataEvent(new ResultModel() { Content = v, listByte = listByteCalibration });
                     }
                     else if (commandAddress > 100)
                     {
