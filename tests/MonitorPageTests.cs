@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -113,6 +114,36 @@ namespace Tests
                 Assert.True(ui.WaitFor(() => Grid(page).RowCount >= 2, 5000));
                 Assert.Equal("当前状态:自定义间隔监测 监测间隔:700毫秒", Status(page));
                 Assert.Equal("65.4", Cell(page, 1, "LAFp"));
+            }
+        }
+
+        [Fact]
+        public void ModeChangeWhileTheGridIsScrolledSidewaysDrawsTheNewModesRows()
+        {
+            using (var ui = new Ui("QUANOFEN2001", "串口通信"))
+            {
+                string names = string.Join(",", Enumerable.Range(1, 30).Select(i => "L" + i));
+                string values = string.Join(",", Enumerable.Range(1, 30).Select(i => i + ".5"));
+                ui.Reply("AWA1", "<Package><AWAB>[name];" + names + "<AWAB>[data];12:00:00;" + values + ",<AWAB></Package>");
+                ui.Reply("AWA2", "<Package><AWAB>[name];LZeq<AWAB>[data];12:00:01;61.5,<AWAB></Package>");
+                Form page = ui.Open("btnMonitor");
+                ui.Click(page, "btnSecond");
+                Assert.True(ui.WaitFor(() => Grid(page).RowCount >= 1, 5000));
+                // The grid's panel opened, and its scroll bar dragged to the far right.
+                ((SplitContainerControl)Ui.Field(page, "splitContainerControl1")).Collapsed = false;
+                Ui.Pump(300);
+                var grid = (DataGridView)Ui.Field(Ui.Field(page, "gridControl1"), "Grid");
+                var bar = grid.Controls.OfType<HScrollBar>().First();
+                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Maximum - bar.LargeChange) });
+                Ui.Pump(300);
+                Assert.NotEqual(0, grid.HorizontalScrollingOffset);
+                ((ComboBoxEdit)Ui.Field(page, "fmModel")).SelectedIndex = 1;
+                Assert.True(ui.WaitFor(() => Cell(page, 0, "LZeq") == "61.5", 5000));
+                using (var bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                    grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                Ui.Pump(300);
+                Assert.DoesNotContain(ui.Messages, m => m.Contains("异常"));
             }
         }
 

@@ -338,6 +338,15 @@ namespace DevExpress.XtraGrid.Views.Base
             syncing = true;
             try
             {
+                // Mono's DataGridView keeps the first column it paints over Columns.Clear and
+                // recomputes it from the scroll bar only on a scroll or a resize: the bar goes back
+                // to the start and a resize recomputes it, while the old columns still stand.
+                if (g.HorizontalScrollingOffset != 0)
+                {
+                    g.Controls.OfType<HScrollBar>().First().Value = 0;
+                    g.Width++;
+                    g.Width--;
+                }
                 g.Columns.Clear();
                 // Columns keep their own widths until ApplyOptions: added in Fill mode they would be
                 // squeezed into the grid, and keep those widths if auto width is then turned off.
