@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Builds the program, the stand-ins and the tests; "./build.sh test" then runs the tests under
-# Mono and Xvfb, as the program runs (LANG=zh_CN.GBK, so Encoding.Default is code page 936), with
-# the modem-line shim preloaded for the serial test.
+# Mono and Xvfb, as the program runs (LANG=zh_CN.GBK, so Encoding.Default is code page 936, with
+# LC_MESSAGES=C so the system's error texts stay ASCII), with the modem-line shim preloaded for
+# the serial tests.
 set -euo pipefail
 cd "$(dirname "$0")"
 mkdir -p stubs/native/bin
@@ -14,5 +15,5 @@ if [ "${1:-}" = test ]; then
   packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
   shim=$PWD/stubs/native/bin/libmodemlines.so
   cd tests/bin/Debug/net48
-  LANG=zh_CN.GBK MONO_IOMAP=all LD_PRELOAD=$shim xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Tests.dll -noshadow -parallel none
+  LANG=zh_CN.GBK LC_MESSAGES=C MONO_IOMAP=all LD_PRELOAD=$shim xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" Tests.dll -noshadow -parallel none
 fi

@@ -6,7 +6,7 @@
 # Uses the current DISPLAY, else Xvfb. Build first with ./build.sh.
 set -euo pipefail
 cd "$(dirname "$0")"
-export LANG=zh_CN.GBK MONO_IOMAP=all LD_PRELOAD=$PWD/stubs/native/bin/libmodemlines.so
+export LANG=zh_CN.GBK LC_MESSAGES=C MONO_IOMAP=all LD_PRELOAD=$PWD/stubs/native/bin/libmodemlines.so
 if [ $# -ge 2 ]; then
   mono stubs/SerialDevice/bin/Debug/net48/SerialDevice.exe "$2" "$1" &
   trap "kill $! 2>/dev/null; rm -f /dev/ttyS$2" EXIT

@@ -219,6 +219,22 @@ namespace Tests
         }
 
         [Fact]
+        public void AFailedSerialOpenIsReportedAndDoesNotEndTheProgram()
+        {
+            using (var ui = new Ui("QUANOFEN2001", "串口通信"))
+            {
+                BriraZo.Properties.Settings.Default.SerialPort = "/dev/ttyS9999";
+                BriraZo.Properties.Settings.Default.Save();
+                ui.Open("btnDeviceInfo");
+                Assert.True(ui.WaitFor(() => ui.Messages.Contains("串口连接失败"), 5000));
+                // The failed port's finalizer runs without ending the process.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Ui.Pump(500);
+            }
+        }
+
+        [Fact]
         public void DeviceInfoPageShowsTheInformationOverSerialAndUsb()
         {
             using (var ui = new Ui("QUANOFEN2001", "串口通信"))

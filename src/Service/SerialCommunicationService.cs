@@ -64,12 +64,16 @@ namespace BriraZo.Service
         /// </summary>
         private void ReadData()
         {
+            // The loop reads only the port it was started on, and ends with that port: after a
+            // reconnect, the new port has its own loop.
+            SerialPort port = _serialPort;
             Action kickoffRead = null;
             kickoffRead = async delegate
             {
                 try
                 {
-                    int actualLength = await _serialPort.BaseStream.ReadAsync(_buffer, 0, _buffer.Length);
+                    int actualLength = await port.BaseStream.ReadAsync(_buffer, 0, _buffer.Length);
+                    if (!port.IsOpen) return;
                     // Copies out the bytes read, because _buffer is reused by the next read while
                     // handlers may still hold this array.
                     byte[] received = new byte[actualLength];
@@ -82,7 +86,7 @@ namespace BriraZo.Service
                 }
                 catch (Exception e)
                 {
-                    if (e is TimeoutException && IsOpen()) kickoffRead();
+                    if (e is TimeoutException && port.IsOpen) kickoffRead();
                 }
             };
             kickoffRead();
