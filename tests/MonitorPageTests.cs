@@ -138,7 +138,9 @@ namespace Tests
                     .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Maximum - bar.LargeChange) });
                 Ui.Pump(300);
                 Assert.NotEqual(0, grid.HorizontalScrollingOffset);
+                ui.Click(page, "btnStop");
                 ((ComboBoxEdit)Ui.Field(page, "fmModel")).SelectedIndex = 1;
+                ui.Click(page, "btnSecond");
                 Assert.True(ui.WaitFor(() => Cell(page, 0, "LZeq") == "61.5", 5000));
                 using (var bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
                     grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
