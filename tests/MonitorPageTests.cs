@@ -129,6 +129,8 @@ namespace Tests
                 Form page = ui.Open("btnMonitor");
                 ui.Click(page, "btnSecond");
                 Assert.True(ui.WaitFor(() => Grid(page).RowCount >= 1, 5000));
+                ui.Click(page, "btnStop");
+                Ui.Pump(500);
                 // The grid's panel opened, and its scroll bar dragged to the far right.
                 ((SplitContainerControl)Ui.Field(page, "splitContainerControl1")).Collapsed = false;
                 Ui.Pump(300);
@@ -138,7 +140,6 @@ namespace Tests
                     .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Maximum - bar.LargeChange) });
                 Ui.Pump(300);
                 Assert.NotEqual(0, grid.HorizontalScrollingOffset);
-                ui.Click(page, "btnStop");
                 ((ComboBoxEdit)Ui.Field(page, "fmModel")).SelectedIndex = 1;
                 ui.Click(page, "btnSecond");
                 Assert.True(ui.WaitFor(() => Cell(page, 0, "LZeq") == "61.5", 5000));
