@@ -18,7 +18,7 @@ namespace Tests
         // Runs the check against the serial instrument stand-in (stubs/SerialDevice, on /dev/ttyS98)
         // answering AWAG. Needs root (for /dev) and the modem-line shim in LD_PRELOAD, as
         // "./build.sh test" runs it.
-        static void WithDevice(Action check)
+        static void WithDevice(Action<Process> check)
         {
             string folder = Path.Combine(Path.GetTempPath(), "replies-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -30,7 +30,7 @@ namespace Tests
             {
                 for (int i = 0; i < 100 && !File.Exists(Port); i++)
                     Thread.Sleep(100);
-                check();
+                check(device);
             }
             finally
             {
@@ -46,7 +46,7 @@ namespace Tests
         [Fact]
         public void AwagReplyArrivesAfterAReadTimeout()
         {
-            WithDevice(() =>
+            WithDevice(device =>
             {
                 var comm = new SerialCommunicationService(Port, 115200);
                 try
@@ -73,7 +73,7 @@ namespace Tests
         [Fact]
         public void AReplyAfterAnImmediateReopeningArrivesWholeAndOnce()
         {
-            WithDevice(() =>
+            WithDevice(device =>
             {
                 for (int i = 0; i < 8; i++)
                 {
@@ -94,6 +94,31 @@ namespace Tests
                     {
                         next.Disconnect();
                     }
+                }
+            });
+        }
+    
+        // The instrument goes (the stand-in ends and its pty hangs up): the read loop stops,
+        // instead of handing on empty reads at once, over and over.
+        [Fact]
+        public void WhenTheInstrumentGoesTheReadLoopStops()
+        {
+            WithDevice(device =>
+            {
+                var comm = new SerialCommunicationService(Port, 115200);
+                int events = 0;
+                comm.RaiseReceivedDataEvent += (s, e) => Interlocked.Increment(ref events);
+                try
+                {
+                    Assert.True(comm.Connect());
+                    device.Kill();
+                    device.WaitForExit();
+                    Thread.Sleep(1000);
+                    Assert.Equal(0, events);
+                }
+                finally
+                {
+                    comm.Disconnect();
                 }
             });
         }

@@ -73,7 +73,9 @@ namespace BriraZo.Service
                 try
                 {
                     int actualLength = await port.BaseStream.ReadAsync(_buffer, 0, _buffer.Length);
-                    if (!port.IsOpen) return;
+                    // No bytes is the end of the stream: under Mono, a hung-up port (the device
+                    // gone), where each further read would return at once with nothing.
+                    if (actualLength == 0 || !port.IsOpen) return;
                     // Copies out the bytes read, because _buffer is reused by the next read while
                     // handlers may still hold this array.
                     byte[] received = new byte[actualLength];
