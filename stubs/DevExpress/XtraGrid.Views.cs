@@ -57,7 +57,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public abstract partial class ColumnView : BaseView
     {
-        static readonly System.Reflection.FieldInfo FirstPaintedColumn = typeof(DataGridView).GetField("first_col_index", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
         GridColumnCollection columns;
         GridColumn focusedColumn;
         int focused = GridControl.InvalidRowHandle;
@@ -339,11 +338,10 @@ namespace DevExpress.XtraGrid.Views.Base
             syncing = true;
             try
             {
-                // Mono's DataGridView keeps the first column it paints (first_col_index, also moved
-                // by a scroll into view) over Columns.Clear and recomputes it from the scroll bar
-                // only on a scroll or a resize: the bar goes back to the start and a resize
-                // recomputes it, while the old columns still stand.
-                if (g.HorizontalScrollingOffset != 0 || (FirstPaintedColumn?.GetValue(g) as int? ?? 0) > 0)
+                // Mono's DataGridView keeps the first column it paints over Columns.Clear and
+                // recomputes it from the scroll bar only on a scroll or a resize: the bar goes back
+                // to the start and a resize recomputes it, while the old columns still stand.
+                if (g.HorizontalScrollingOffset != 0)
                 {
                     g.Controls.OfType<HScrollBar>().First().Value = 0;
                     g.Width++;
