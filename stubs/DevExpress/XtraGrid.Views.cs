@@ -296,6 +296,7 @@ namespace DevExpress.XtraGrid.Views.Base
             g.Leave -= OnGridLeave;
             g.DataError -= OnDataError;
             g.Columns.Clear();
+            g.RowHeadersVisible = false;
             attached = false;
         }
 
@@ -398,7 +399,9 @@ namespace DevExpress.XtraGrid.Views.Base
             g.MultiSelect = OptionsSelection.MultiSelect;
             g.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             g.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
-            g.RowHeadersVisible = OptionsView.ShowIndicator;
+            // Mono's DataGridView cannot paint row headers wider than itself without columns (a
+            // grid in a collapsed panel): it indexes a column that is not there.
+            g.RowHeadersVisible = OptionsView.ShowIndicator && g.ColumnCount > 0;
         }
 
         internal virtual bool PaintIndicator(DataGridViewCellPaintingEventArgs e) => false;

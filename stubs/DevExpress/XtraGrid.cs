@@ -37,7 +37,7 @@ namespace DevExpress.XtraGrid
             {
                 Dock = DockStyle.Fill, VirtualMode = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
                 AllowUserToResizeRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                BackgroundColor = SystemColors.Window, RowHeadersWidth = 20,
+                BackgroundColor = SystemColors.Window, RowHeadersWidth = 20, RowHeadersVisible = false,
             };
             Controls.Add(Grid);
         }
