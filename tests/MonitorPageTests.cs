@@ -151,6 +151,34 @@ namespace Tests
         }
 
         [Fact]
+        public void RowsArrivingWhileMonitoringKeepTheGridsSidewaysScrollAndFocus()
+        {
+            using (var ui = new Ui("QUANOFEN2001", "串口通信"))
+            {
+                string names = string.Join(",", Enumerable.Range(1, 30).Select(i => "L" + i));
+                string values = string.Join(",", Enumerable.Range(1, 30).Select(i => i + ".5"));
+                ui.Reply("AWA1", "<Package><AWAB>[name];" + names + "<AWAB>[data];12:00:00;" + values + ",<AWAB></Package>");
+                Form page = ui.Open("btnMonitor");
+                ((SplitContainerControl)Ui.Field(page, "splitContainerControl1")).Collapsed = false;
+                ui.Click(page, "btnSecond");
+                Assert.True(ui.WaitFor(() => Grid(page).RowCount >= 2, 5000));
+                var grid = (DataGridView)Ui.Field(Ui.Field(page, "gridControl1"), "Grid");
+                var bar = grid.Controls.OfType<HScrollBar>().First();
+                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Maximum - bar.LargeChange) });
+                Ui.Pump(100);
+                int rows = Grid(page).RowCount, focused = Grid(page).FocusedRowHandle;
+                Assert.NotEqual(0, grid.HorizontalScrollingOffset);
+                Assert.True(ui.WaitFor(() => Grid(page).RowCount > rows, 5000));
+                Ui.Pump(300);
+                Assert.NotEqual(0, grid.HorizontalScrollingOffset);
+                Assert.Equal(Grid(page).RowCount, grid.RowCount);
+                Assert.Equal(focused, Grid(page).FocusedRowHandle);
+                ui.Click(page, "btnStop");
+            }
+        }
+
+        [Fact]
         public void WatchdogReportsATimeoutWhenTheInstrumentIsSilent()
         {
             using (var ui = new Ui("QUANOFEN2001", "串口通信"))

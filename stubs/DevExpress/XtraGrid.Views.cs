@@ -381,7 +381,9 @@ namespace DevExpress.XtraGrid.Views.Base
             int prev = focused, n = RowCount;
             if (focused == GridControl.InvalidRowHandle && n > 0) focused = 0;
             else if (focused >= n) focused = n > 0 ? n - 1 : GridControl.InvalidRowHandle;
-            PushFocus();
+            // Setting the current cell scrolls it into view: rows that come or go leave the grid
+            // where the user scrolled it while the focused row stays the current one.
+            if (prev != focused || g.CurrentCell?.RowIndex != focused) PushFocus();
             if (prev != focused) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, focused));
         }
 
