@@ -30,6 +30,24 @@ namespace Tests
         static string Status(Form page) => ((Control)Ui.Field(page, "lblStatus")).Text;
         static double[] Values(Series series) => series.Points.Select(p => p.Values[0]).ToArray();
 
+        // An AWA1 reply of 30 fields, L1..L30, more than the grid's panel shows side by side.
+        static void ReplyThirtyFields(Ui ui)
+        {
+            string names = string.Join(",", Enumerable.Range(1, 30).Select(i => "L" + i));
+            string values = string.Join(",", Enumerable.Range(1, 30).Select(i => i + ".5"));
+            ui.Reply("AWA1", "<Package><AWAB>[name];" + names + "<AWAB>[data];12:00:00;" + values + ",<AWAB></Package>");
+        }
+
+        // Drags the page's grid's horizontal scroll bar to the far right, as a user would.
+        static DataGridView ScrollToTheFarRight(Form page)
+        {
+            var grid = (DataGridView)Ui.Field(Ui.Field(page, "gridControl1"), "Grid");
+            var bar = grid.Controls.OfType<HScrollBar>().First();
+            typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Maximum - bar.LargeChange) });
+            return grid;
+        }
+
         // Little-endian floats at the given float indexes of a zeroed block of `size` bytes.
         static byte[] Floats(int size, params (int index, float value)[] values)
         {
@@ -122,9 +140,7 @@ namespace Tests
         {
             using (var ui = new Ui("QUANOFEN2001", "串口通信"))
             {
-                string names = string.Join(",", Enumerable.Range(1, 30).Select(i => "L" + i));
-                string values = string.Join(",", Enumerable.Range(1, 30).Select(i => i + ".5"));
-                ui.Reply("AWA1", "<Package><AWAB>[name];" + names + "<AWAB>[data];12:00:00;" + values + ",<AWAB></Package>");
+                ReplyThirtyFields(ui);
                 ui.Reply("AWA2", "<Package><AWAB>[name];LZeq<AWAB>[data];12:00:01;61.5,<AWAB></Package>");
                 Form page = ui.Open("btnMonitor");
                 ui.Click(page, "btnSecond");
@@ -134,10 +150,7 @@ namespace Tests
                 // The grid's panel opened, and its scroll bar dragged to the far right.
                 ((SplitContainerControl)Ui.Field(page, "splitContainerControl1")).Collapsed = false;
                 Ui.Pump(300);
-                var grid = (DataGridView)Ui.Field(Ui.Field(page, "gridControl1"), "Grid");
-                var bar = grid.Controls.OfType<HScrollBar>().First();
-                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Maximum - bar.LargeChange) });
+                DataGridView grid = ScrollToTheFarRight(page);
                 Ui.Pump(300);
                 Assert.NotEqual(0, grid.HorizontalScrollingOffset);
                 ((ComboBoxEdit)Ui.Field(page, "fmModel")).SelectedIndex = 1;
@@ -155,17 +168,12 @@ namespace Tests
         {
             using (var ui = new Ui("QUANOFEN2001", "串口通信"))
             {
-                string names = string.Join(",", Enumerable.Range(1, 30).Select(i => "L" + i));
-                string values = string.Join(",", Enumerable.Range(1, 30).Select(i => i + ".5"));
-                ui.Reply("AWA1", "<Package><AWAB>[name];" + names + "<AWAB>[data];12:00:00;" + values + ",<AWAB></Package>");
+                ReplyThirtyFields(ui);
                 Form page = ui.Open("btnMonitor");
                 ((SplitContainerControl)Ui.Field(page, "splitContainerControl1")).Collapsed = false;
                 ui.Click(page, "btnSecond");
                 Assert.True(ui.WaitFor(() => Grid(page).RowCount >= 2, 5000));
-                var grid = (DataGridView)Ui.Field(Ui.Field(page, "gridControl1"), "Grid");
-                var bar = grid.Controls.OfType<HScrollBar>().First();
-                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Maximum - bar.LargeChange) });
+                DataGridView grid = ScrollToTheFarRight(page);
                 Ui.Pump(100);
                 int rows = Grid(page).RowCount, focused = Grid(page).FocusedRowHandle;
                 Assert.NotEqual(0, grid.HorizontalScrollingOffset);
