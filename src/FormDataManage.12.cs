@@ -62,8 +62,8 @@ namespace BriraZo
                     try
                     {
                         FormUIHelper.ShowWaitForm("提示信息", "请稍等，正在导出中......");
-                        // An existing file is not truncated, so every record below is appended
-                        // after whatever it already holds.
+                        // An existing file is overwritten below, so its earlier contents are
+                        // replaced by the records.
                         if (!File.Exists(fileName))
                         {
                             // Create the file.
@@ -81,7 +81,7 @@ namespace BriraZo
 
                         // The whole text is written in one call using the system ANSI code page,
                         // not UTF-8.
-                        File.AppendAllText(fileName, sb.ToString(), Encoding.Default);
+                        File.WriteAllText(fileName, sb.ToString(), Encoding.Default);
                         FormUIHelper.CloseWaitForm();
                         FormUIHelper.ShowMessage("导出成功!", MessageType.Info);
                     }
@@ -115,11 +115,9 @@ namespace BriraZo
                     try
                     {
                         FormUIHelper.ShowWaitForm("提示信息", "请稍等，正在导出中......");
-                        if (!File.Exists(fileName))
-                        {
-                            // Create the file.
-                            File.Create(fileName).Close();
-                        }
+                        // An existing file is emptied first, so the records appended below
+                        // replace its earlier contents.
+                        File.Create(fileName).Close();
 
                         for (int i = 0; i < listModel.Count; i++)
                         {
