@@ -141,9 +141,10 @@ namespace BriraZo
             }
             else if (DeviceModel == DeviceModelType.QUANOFEN3401.ToString())
             {
-                // Unlike the QUANOFEN6256 branch, there is no check for '|' here. A table name
-                // without it makes Split(...)[1] throw IndexOutOfRangeException.
+                // As in the QUANOFEN6256 branch, a table name without '|' leaves the chart empty.
                 this.chartControl1.Series.Clear();
+                if (this.selectTable.TableName.IndexOf("|") == -1)
+                    return;
                 string pos = this.selectTable.TableName.Split('|')[1];
                 List<string> show = ((List<object>)fmShowField.Properties.Items.GetCheckedValues()).ConvertAll(c => (string)(c.ToString())).ToList();
                 // Here the line-chart choice is keyed on the position itself.
@@ -745,8 +746,8 @@ namespace BriraZo
                         }
                         if (!show.Contains(item.Key))
                             continue;
-                        // Series names are the field keys, and line 682 looks them up by that
-                        // name.
+                        // Series names are the field keys, and each series is added in the same
+                        // order as its DataTable.
                         Series series = new Series(item.Key, ViewType.Line);
                         series.ArgumentDataMember = "Keys";
                         series.ValueDataMembers[0] = "Value";
@@ -788,13 +789,11 @@ namespace BriraZo
                             count++;
                         }
                     }
-                    // The i-th ticked name is bound to the i-th table. This holds only when every
-                    // ticked name is a key in the samples and the ticked order matches the key
-                    // order of the first sample. Otherwise the series lookup by name fails, or the
-                    // index runs past dataTables.
-                    for (int i = 0; i < show.Count; i++)
+                    // The i-th series is bound to the i-th table, since both were created together
+                    // in the key order of the first sample.
+                    for (int i = 0; i < dataTables.Count; i++)
                     {
-                        this.chartControl1.Series[show[i]].DataSource = dataTables[i];
+                        this.chartControl1.Series[i].DataSource = dataTables[i];
 
                     }
                     return;
@@ -1118,12 +1117,11 @@ namespace BriraZo
                             count++;
                         }
                     }
-                    // The i-th ticked name is paired with the i-th table. Every ticked name must
-                    // be a plotted key, and the ticked order must match the key order of the first
-                    // sample.
-                    for (int i = 0; i < show.Count; i++)
+                    // The i-th series is paired with the i-th table, since both were created
+                    // together in the key order of the first sample.
+                    for (int i = 0; i < dataTables.Count; i++)
                     {
-                        this.chartControl1.Series[show[i]].DataSource = dataTables[i];
+                        this.chartControl1.Series[i].DataSource = dataTables[i];
 
                     }
                     return;
