@@ -736,17 +736,23 @@ namespace BriraZo
                             byte[] temptemp = new byte[2] { 0x0D, 0x0A };
                             var listIndexTemp1 = ByteHelper.GetIndexByByteArray(arrayTemp2, 0, temptemp).ToList();
                             Dictionary<int, int> dic1 = new Dictionary<int, int>();
+                            int rowStart = 0;
                             for (int i = 0; i < listIndexTemp1.Count; i++)
                             {
                                 // At most countTemp rows are read, even when more CRLF markers are
                                 // found in the binary data.
-                                if (i + 1 > countTemp)
+                                if (dic1.Count + 1 > countTemp)
                                 {
                                     break;
                                 }
-                                int start = i == 0 ? 0 : Convert.ToInt32(listIndexTemp1[i - 1]) + 2;
-                                int end = Convert.ToInt32(listIndexTemp1[i]) + 1;
-                                dic1.Add(start, end);
+                                int crlfPos = Convert.ToInt32(listIndexTemp1[i]);
+                                // A CRLF pair inside the 41 bytes of row data is not a row end.
+                                if (crlfPos - rowStart < 41)
+                                {
+                                    continue;
+                                }
+                                dic1.Add(rowStart, crlfPos + 1);
+                                rowStart = crlfPos + 2;
                             }
                             listDic = new List<Dictionary<string, string>>();
                             foreach (var temp in dic1)
