@@ -93,7 +93,7 @@ namespace BriraZo
         private void ClosePreForm(bool closeFlag)
         {
             // Only Form children are handled. Other controls in panelChild are left in place.
-            foreach (Control ctrl in panelChild.Controls)
+            foreach (Control ctrl in new System.Collections.ArrayList(panelChild.Controls))
             {
                 if (ctrl is Form)
                 {
