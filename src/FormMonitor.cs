@@ -755,6 +755,7 @@ namespace BriraZo
                     inst.ulvib.RMS_v *= 1000;
                     inst.ulvib.PP_v *= 1000;
                 }
+                Marshal.FreeHGlobal(structPtr);
 
                 if (DeviceModel == DeviceModelType.QUANOFEN2001.ToString() ||
                     DeviceModel == DeviceModelType.QUANOFEN3002.ToString() && fmType.SelectedIndex == 1)
@@ -940,6 +941,7 @@ namespace BriraZo
                         Marshal.Copy(buff, 0, structPtr, linstStructSize);
                         vm_Linst = new vm_linst();
                         vm_Linst = (vm_linst)Marshal.PtrToStructure(structPtr, typeof(vm_linst));
+                        Marshal.FreeHGlobal(structPtr);
 
                         if (fmModel.SelectedIndex == 0 && fmHz.SelectedIndex == 0)
                         {
@@ -1008,6 +1010,7 @@ namespace BriraZo
                         Marshal.Copy(buff, 0, structPtr, octresStructSize);
                         oCT_Result = new OCT_result();
                         oCT_Result = (OCT_result)Marshal.PtrToStructure(structPtr, typeof(OCT_result));
+                        Marshal.FreeHGlobal(structPtr);
 
                         if (fmModel.SelectedIndex == 0)
                         {
@@ -1060,6 +1063,7 @@ namespace BriraZo
                     Marshal.Copy(data, 0, structPtr, linstStructSize);
                     vm_Linst = new vm_linst();
                     vm_Linst = (vm_linst)Marshal.PtrToStructure(structPtr, typeof(vm_linst));
+                    Marshal.FreeHGlobal(structPtr);
                     //auw值
                     double auw = BitConverter.ToSingle(new byte[] { data[0], data[1], data[2], data[3] }, 0);
                     if (fmModel.SelectedIndex == 0)
@@ -1195,6 +1199,7 @@ namespace BriraZo
                 // The whole reply is copied, and the struct has the X, Y, Z and T vibration blocks
                 // plus the sound block. fmPassWay picks the block.
                 Result_Linst inst = (Result_Linst)Marshal.PtrToStructure(structPtr, typeof(Result_Linst));
+                Marshal.FreeHGlobal(structPtr);
                 if (fmModel.SelectedIndex == 0)
                 {
                     List<float> ListFloat = new List<float>();
@@ -2009,6 +2014,7 @@ namespace BriraZo
                 // 将byte[]拷贝到分配好的内存空间
                 Marshal.Copy(data, 0, structPtr, structSize);
                 Measure_TypeDef Measure = (Measure_TypeDef)Marshal.PtrToStructure(structPtr, typeof(Measure_TypeDef));
+                Marshal.FreeHGlobal(structPtr);
                 //OCT上下限的地址
                 octUp = Measure.octupf0;
                 octDown = Measure.octdownf0;
@@ -2079,6 +2085,7 @@ namespace BriraZo
                 Marshal.Copy(result, 0, structPtr, low13StructSize);
                 lOW13_Result = new LOW13_result();
                 lOW13_Result = (LOW13_result)Marshal.PtrToStructure(structPtr, typeof(LOW13_result));
+                Marshal.FreeHGlobal(structPtr);
                 UsbService.commandAddress = 9;
                 //第二次发送
                 UsbCommunicationService.SendCommand(vib13Send);
@@ -2092,6 +2099,7 @@ namespace BriraZo
                 Marshal.Copy(result, 0, structPtr, splallresStructSize);
                 splall_Result = new SPLall_result();
                 splall_Result = (SPLall_result)Marshal.PtrToStructure(structPtr, typeof(SPLall_result));
+                Marshal.FreeHGlobal(structPtr);
                 // In sound mode the next handler is vib13, which decodes the reply as
                 // SPL13_result. For that reason spl13resSend is sent here and not vib13Send.
                 UsbService.commandAddress = 14;
@@ -2120,6 +2128,7 @@ namespace BriraZo
                     Marshal.Copy(result, 0, structPtr, vib13StructSize);
                     vIB13_Result = new VIB13_result();
                     vIB13_Result = (VIB13_result)Marshal.PtrToStructure(structPtr, typeof(VIB13_result));
+                    Marshal.FreeHGlobal(structPtr);
                     // Vibration mode continues with vibres and then linst. Sound mode skips
                     // straight to Last after octres.
                     UsbService.RaiseDealedDataEvent -= UsbService_RaiseDealedDataEvent_vib13;
@@ -2143,6 +2152,7 @@ namespace BriraZo
                     catch (Exception ex)
                     {
                     }
+                    Marshal.FreeHGlobal(structPtr);
                     UsbService.RaiseDealedDataEvent -= UsbService_RaiseDealedDataEvent_vib13;
                     UsbService.RaiseDealedDataEvent += UsbService_RaiseDealedDataEvent_Last;
                     UsbService.commandAddress = 12;
@@ -2163,6 +2173,7 @@ namespace BriraZo
                 Marshal.Copy(data, 0, structPtr, vib13By3401StructSize);
                 vIB13_resultBy3401 = new VIB13_resultBy3401();
                 vIB13_resultBy3401 = (VIB13_resultBy3401)Marshal.PtrToStructure(structPtr, typeof(VIB13_resultBy3401));
+                Marshal.FreeHGlobal(structPtr);
                 UsbService.RaiseDealedDataEvent -= UsbService_RaiseDealedDataEvent_vib13;
                 UsbService.RaiseDealedDataEvent += UsbService_RaiseDealedDataEvent_vibres;
                 UsbService.commandAddress = 16;
@@ -2187,6 +2198,7 @@ namespace BriraZo
                 Marshal.Copy(result, 0, structPtr, vibresStructSize);
                 vIBall_Result = new VIBall_result();
                 vIBall_Result = (VIBall_result)Marshal.PtrToStructure(structPtr, typeof(VIBall_result));
+                Marshal.FreeHGlobal(structPtr);
                 UsbService.RaiseDealedDataEvent -= UsbService_RaiseDealedDataEvent_vibres;
                 UsbService.RaiseDealedDataEvent += UsbService_RaiseDealedDataEvent_Last;
                 UsbService.listByte.Clear();
@@ -2204,6 +2216,7 @@ namespace BriraZo
                 Marshal.Copy(data, 0, structPtr, vibresStructSize);
                 vIBall_Result = new VIBall_result();
                 vIBall_Result = (VIBall_result)Marshal.PtrToStructure(structPtr, typeof(VIBall_result));
+                Marshal.FreeHGlobal(structPtr);
                 UsbService.RaiseDealedDataEvent -= UsbService_RaiseDealedDataEvent_vibres;
                 UsbService.RaiseDealedDataEvent += UsbService_RaiseDealedDataEvent_Last;
                 UsbService.listByte.Clear();
