@@ -519,7 +519,7 @@ namespace BriraZo.Helper
                 string temp = list[i];
                 int findPosition = temp.IndexOf("\r");
                 int nextPosition = temp.IndexOf("\n");
-                if (findPosition != -1 && nextPosition != -1)
+                if (findPosition != -1 && nextPosition > findPosition)
                 {
                     // Lines are already split on "\r\n", so any "\r" or "\n" left in a line is a
                     // stray single character. The text between the line's first "\r" and its first
@@ -1228,7 +1228,7 @@ namespace BriraZo.Helper
                 // The block is removed so that its reading lines are not read again below. There,
                 // a label matching a general case would overwrite the overall field with a single
                 // channel's value.
-                list.RemoveRange(temp, 24);
+                list.RemoveRange(temp, valueListFinger.Count);
 
                 #endregion
             }
