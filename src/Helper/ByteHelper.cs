@@ -105,7 +105,7 @@ namespace BriraZo.Helper
                         string bit = Convert.ToString(n, 2).PadLeft(8, '0');
                         res = res.Append(bit);
                     }
-                    resultData = res.ToString();
+                    resultData += res.ToString();
                 }
             }
             catch
