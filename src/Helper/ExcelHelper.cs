@@ -93,6 +93,7 @@ namespace BriraZo.Helper
                 return result;
             result = new DataTable();
             #region 添加列
+            HashSet<string> usedNames = new HashSet<string>(StringComparer.Ordinal);
             for (int i = 0; i < columns; i++)
             {
                 var value = workSheet.Cells[0, i].Value;
@@ -103,9 +104,18 @@ namespace BriraZo.Helper
                     //应用基数名称替代
                     value = "ColumnName" + (i + 1);
                 }
-                // Header text is trimmed. Two headers with the same trimmed text make Columns.Add
-                // throw DuplicateNameException.
-                result.Columns.Add(value.ToString().Trim(), typeof(string));
+                // Header text is trimmed. A header whose trimmed text is already used gets a
+                // numeric suffix so that every column name is unique.
+                string baseName = value.ToString().Trim();
+                string columnName = baseName;
+                int suffix = 1;
+                while (usedNames.Contains(columnName))
+                {
+                    suffix++;
+                    columnName = baseName + suffix;
+                }
+                usedNames.Add(columnName);
+                result.Columns.Add(columnName, typeof(string));
             }
             #endregion
 
