@@ -879,10 +879,10 @@ namespace BriraZo.Helper
                     foreach (TreeNode childNode in node.Nodes)
                     {
                         bool tmpChecked = childNode.Checked;
-                        if (isChecked == tmpChecked)
+                        if (!isRecursion && isChecked == tmpChecked)
                         {
-                            // Matching children are added here and again by the recursive call, so
-                            // with recursion each child can appear twice.
+                            // Without recursion matching children are added here. With recursion
+                            // the recursive call adds them.
                             nodeChecked.Add(childNode);
                         }
                         if (isRecursion)
@@ -1652,9 +1652,8 @@ namespace BriraZo.Helper
             }
             if (selectedIndex > -1)
             {
-                // Select(start, length) works on the editor text, not the data rows. The found
-                // index marks one character of text rather than choosing a row.
-                lue.Select(selectedIndex, 1);
+                // The found row's value is assigned as the edit value, which selects that row.
+                lue.EditValue = dataSource.Rows[selectedIndex][valueColumnName];
             }
         }
 
@@ -2833,7 +2832,7 @@ namespace BriraZo.Helper
                 }
                 //判断是否有子对象，如果没有子对象，加入
                 bool existsChild = gridColumns.Any(c => c.ColumnParentID == columnInfo.ColumnID);
-                if (!existsChild)
+                if (!existsChild && bandedGridView.Columns[columnInfo.ColumnID] != null)
                 {
                     GridBand parentBand = null;
                     // TryGetValue leaves parentBand null when no band has this ID, so the column
@@ -2872,8 +2871,7 @@ namespace BriraZo.Helper
             advBandedGridView.BeginUpdate();
             advBandedGridView.BeginDataUpdate();
             // Parent IDs are lower-cased before comparison, so "Root" and "ROOT" both mark
-            // top-level bands. Child lookups compare the lower-cased parent ID with firstID as
-            // given.
+            // top-level bands. Child lookups compare both IDs lower-cased.
             List<GridColumnModel> listBandGridColumns = listBands.Where(c => c.ColumnParentID.ToLower() == "root").ToList();
             foreach (GridColumnModel rootGridColumn in listBandGridColumns)
             {
@@ -2896,7 +2894,7 @@ namespace BriraZo.Helper
                 mainBand.OptionsBand.FixedWidth = true;
                 dicGridBands.Add(firstID, mainBand);
                 //判断是否有子对象，如果有子对象，对象的ParentID=mainBand.Name
-                List<GridColumnModel> listBandChilds = listBands.Where(c => c.ColumnParentID.ToLower() == firstID).ToList();
+                List<GridColumnModel> listBandChilds = listBands.Where(c => c.ColumnParentID.ToLower() == firstID.ToLower()).ToList();
                 foreach (GridColumnModel bandGridColumn in listBandChilds)
                 {
                     string secondID = bandGridColumn.ColumnID;
@@ -3126,6 +3124,8 @@ namespace BriraZo.Helper
                     column.ColumnEdit = progressBar;
                     advBandedGridView.Columns.Add(column);
                 }
+                if (advBandedGridView.Columns[columnInfo.ColumnID] == null)
+                    advBandedGridView.Columns.Add(column);
                 //设置列所在的行
                 if (columnInfo.RowIndex > 0)
                 {
