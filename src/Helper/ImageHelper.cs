@@ -21,13 +21,11 @@ namespace BriraZo.Helper
 
             if (bytes == null) return image;
 
-            using (MemoryStream ms = new MemoryStream(bytes))
-            {
-                ms.Write(bytes, 0, bytes.Length);
-                // The stream is disposed on leaving the using block; GDI+ may still read from it
-                // when the image is drawn later.
-                image = System.Drawing.Image.FromStream(ms, true);
-            }
+            MemoryStream ms = new MemoryStream(bytes);
+            ms.Write(bytes, 0, bytes.Length);
+            // The stream is left open for the lifetime of the image, since GDI+ may still read from
+            // it when the image is drawn later.
+            image = System.Drawing.Image.FromStream(ms, true);
 
             return image;
         }
