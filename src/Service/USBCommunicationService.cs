@@ -111,10 +111,11 @@ namespace BriraZo.Service
             {
                 if (usbHid != null && usbHid.SpecifiedDevice != null)
                 {
-                    // Parse throws on an empty Vid or Pid, so in that case the device is not
-                    // disposed and false is returned.
-                    usbHid.VendorId = Int32.Parse(Vid, System.Globalization.NumberStyles.HexNumber);
-                    usbHid.ProductId = Int32.Parse(Pid, System.Globalization.NumberStyles.HexNumber);
+                    // An empty Vid or Pid leaves the UsbHidPort default for that id, as in Connect.
+                    if (Vid != "")
+                        usbHid.VendorId = Int32.Parse(Vid, System.Globalization.NumberStyles.HexNumber);
+                    if (Pid != "")
+                        usbHid.ProductId = Int32.Parse(Pid, System.Globalization.NumberStyles.HexNumber);
                     usbHid.SpecifiedDevice.Dispose();
                     isConnected = false;
                     flag = true;
