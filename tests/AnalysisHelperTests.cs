@@ -1,3 +1,4 @@
+using System.Linq;
 using BriraZo.Helper;
 using BriraZo.Model;
 using Xunit;
@@ -36,6 +37,14 @@ namespace Tests
         {
             ResultModel m = Parse("LAVG(dB)\t50.0\r\nLAeq,T(dB)\t55.2\r\n");
             Assert.Equal(new[] { "50.0", null, "55.2" }, new[] { m.LAVG_0, m.LAVG_1, m.LAeqT });
+        }
+
+        [Fact]
+        public void A3301RecordEndingInTwoOfItsFourChannelsKeepsTheirReadings()
+        {
+            string channels = string.Concat("XY".Select((c, i) => "Channel:" + c + "\r\narms\t" + (i + 1) + ".1\r\nVLa\t110.5\r\npeak\t1.9\r\nawh4h\t1.2\r\nVLwh\t91.0\r\n"));
+            ResultModel m = AnalysisHelper.GetModelBy3301("Name:\tR2\r\nModel:\tQUANOFEN3301\r\n" + channels, new ResultModel());
+            Assert.Equal(new[] { "1.1", "2.1" }, new[] { m.ArmsTX, m.ArmsTY });
         }
     }
 }

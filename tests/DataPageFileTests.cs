@@ -77,13 +77,14 @@ namespace Tests
         }
 
         // 3301 records: text lines with tabs, then "Dose" and a time-course header ending in
-        // "times" CRLF, then rows of yy mm dd hh mi and 18 Int16 tenths, each followed by CRLF.
-        private static byte[] Rec3301(string lines, int hour, params short[][] rows)
+        // "times" CRLF, then rows of yy mm dd hh mi and 18 Int16 tenths, each followed by CRLF; a
+        // row at 13:10 holds the bytes of a CRLF pair.
+        private static byte[] Rec3301(string lines, int hour, int minute, params short[][] rows)
         {
             var bytes = new List<byte>(Encoding.ASCII.GetBytes(lines + "Dose:" + rows.Length + ";yy-mm-dd hh:mm:ss LAeq;LAFmax;RUN times;Pause times;Overload times\r\n"));
             for (int i = 0; i < rows.Length; i++)
             {
-                bytes.AddRange(new byte[] { 24, 5, 6, (byte)hour, (byte)i });
+                bytes.AddRange(new byte[] { 24, 5, 6, (byte)hour, (byte)(minute + i) });
                 for (int v = 0; v < 18; v++)
                     bytes.AddRange(BitConverter.GetBytes(v < rows[i].Length ? rows[i][v] : (short)0));
                 bytes.AddRange(new byte[] { 13, 10 });
@@ -97,8 +98,8 @@ namespace Tests
             string channels = string.Concat("XYZT".Select((c, i) => "Channel:" + c + "\r\narms\t" + (i + 1) + ".1\r\nVLa\t1" + (i + 1) + "0.5\r\npeak\t1.9\r\nawh4h\t1.2\r\nVLwh\t9" + (i + 1) + ".0\r\n"));
             byte[] flash = Enumerable.Repeat((byte)0xFF, 0x10000).ToArray();
             byte[] records = Rec3301("Name:\tR1\r\nModel:\tQUANOFEN3301\r\nRun@\t2024-05-06 12:00:00\r\nLAeq,T(dB)\t70.2\r\nLpeak(dBZ)\t98.1\r\nL05(dB)\t75.0\r\nL95(dB)\t64.0\r\n",
-                    12, new short[] { 702, 803 }, new short[] { 712, 815 }, new short[] { 698, 790 })
-                .Concat(Rec3301("Name:\tR2\r\nModel:\tQUANOFEN3301\r\nRun@\t2024-05-06 14:20:00\r\n" + channels, 14, new short[] { 650, 700 }, new short[] { 655, 705 })).ToArray();
+                    12, 0, new short[] { 702, 803 }, new short[] { 712, 815 }, new short[] { 698, 790 })
+                .Concat(Rec3301("Name:\tR2\r\nModel:\tQUANOFEN3301\r\nRun@\t2024-05-06 14:20:00\r\n" + channels, 13, 10, new short[] { 650, 700 }, new short[] { 655, 705 })).ToArray();
             records.CopyTo(flash, 0);
             for (int block = 0; block < 4; block++)
             {
@@ -202,6 +203,8 @@ namespace Tests
             {
                 Form page = Read6256OverUsb(ui);
                 string xls = ClickWithFile(ui, page, "btnOutputData", "results.xls");
+                // The text export goes over an earlier one, which the user agrees to overwrite.
+                File.WriteAllText(Path.Combine(dir, "results.txt"), Rec1 + Dashes, Encoding.Default);
                 string txt = ClickWithFile(ui, page, "btnOutputFile", "results.txt");
                 Assert.Equal(new[] { "导出成功!", "导出成功!" }, ui.Messages);
                 Assert.Equal(new[] { "20240506102030Stat.-LOG", "20240506110000Stat.-One" }, ExcelHelper.GetSheetByExcel(xls).Select(w => w.Name));
@@ -219,10 +222,12 @@ namespace Tests
                 Assert.True(ui.WaitFor(() => page.Enabled && Tree(page).Nodes.Count == 1 && Tree(page).Nodes[0].Nodes.Count == 2, 30000));
                 string xlsx = ClickWithFile(ui, page, "btnOutputData", "course.xlsx");
                 Assert.Equal(new[] { "导出成功!" }, ui.Messages);
-                Assert.Equal(new[] { "20240506120000", "20240506140000" }, ExcelHelper.GetSheetByExcel(xlsx).Select(w => w.Name));
+                Assert.Equal(new[] { "20240506120000", "20240506131000" }, ExcelHelper.GetSheetByExcel(xlsx).Select(w => w.Name));
                 DataTable course = ExcelHelper.ImportDataTableByExcel(xlsx, "20240506120000");
                 Assert.Equal(new[] { "Time", "LAeq(dB)", "LAFmax(dB)" }, course.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
                 Assert.Equal(new[] { "70.2", "71.2", "69.8" }, course.Rows.Cast<DataRow>().Select(r => r[1]));
+                course = ExcelHelper.ImportDataTableByExcel(xlsx, "20240506131000");
+                Assert.Equal(new[] { "65", "65.5" }, course.Rows.Cast<DataRow>().Select(r => r[1]));
             }
         }
 

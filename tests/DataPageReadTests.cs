@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -113,6 +114,17 @@ namespace Tests
                 FormDataManage page = Open(ui);
                 Assert.True(Read(ui, page, "btnReadData"));
                 Assert.Equal(new[] { "测量结果", "0001", "总值", "1/1OCT分析", "0002", "总值", "1/1OCT分析" }, Names(page));
+
+                // The text export, saved over an earlier file, holds the two records alone.
+                string txt = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+                File.WriteAllText(txt, "Name\tQUANOFEN2001\r\nRun@\t0009\r\n");
+                Ui.Answer(txt);
+                ui.Click(page, "btnOutputFile");
+                Assert.True(ui.WaitFor(() => ui.Messages.Contains("导出成功!")));
+                string[] lines = File.ReadAllLines(txt, Encoding.Default);
+                File.Delete(txt);
+                Assert.Equal(new[] { "0001", "0002" }, lines.Where(l => l.StartsWith("Run@")).Select(l => l.Split('\t')[1]));
+                Assert.Equal(2, lines.Count(l => l.StartsWith("-----")));
             }
         }
 

@@ -140,7 +140,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BlankAndPaddedHeadersGetUsableColumnNames()
+        public void BlankPaddedAndRepeatedHeadersGetUsableColumnNames()
         {
             string file = TempFile(".xls");
             Workbook workbook = new Workbook();
@@ -152,10 +152,11 @@ namespace Tests
             PutValue(sheet.Cells, "12:00:00", 1, 0, style);
             PutValue(sheet.Cells, 1.5, 1, 1, style);
             PutValue(sheet.Cells, 2.5, 1, 2, style);
+            PutValue(sheet.Cells, "LAeq (dB)", 0, 3, style);
             workbook.Save(file);
 
             DataTable dt = ExcelHelper.ImportDataTableByExcel(file, "实时监测");
-            Assert.Equal(new[] { "Time", "LAeq (dB)", "ColumnName3" }, dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
+            Assert.Equal(new[] { "Time", "LAeq (dB)", "ColumnName3", "LAeq (dB)2" }, dt.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
             Assert.Equal("2.5", dt.Rows[0]["ColumnName3"]);
         }
 

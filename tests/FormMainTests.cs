@@ -1,5 +1,8 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using BriraZo;
+using BriraZo.Properties;
 using Xunit;
 
 namespace Tests
@@ -20,6 +23,12 @@ namespace Tests
                 Assert.IsType<FormDeviceManage>(ui.Open("btnDeviceManage"));
                 // The data page is kept, hidden, while another page is shown.
                 Assert.Same(ui.Main.formDataManage, ui.Open("btnDataManage"));
+                // With another model saved, the data page is built anew, and every page before it is
+                // closed.
+                ui.Open("btnDeviceManage");
+                Settings.Default.SelectModel = "QUANOFEN3001";
+                Form data = ui.Open("btnDataManage");
+                Assert.Equal(new[] { data }, ui.Main.panelChild.Controls.OfType<Form>());
             }
             using (var ui = new Ui("QUANOFEN6256"))
             {

@@ -106,9 +106,14 @@ namespace Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        // Set while a save dialog is accepted over an existing file: its question whether to
+        // overwrite is answered with its first button, OK.
+        private static bool overwriting;
+
         /// <summary>
         /// Fills the next dialog the page opens, as a user types into it: the save or open dialog's
-        /// file name, or the InputBox's text box; then accepts it.
+        /// file name, or the InputBox's text box; then accepts it, and agrees to overwrite a file
+        /// that exists.
         /// </summary>
         public static void Answer(string text)
         {
@@ -122,6 +127,7 @@ namespace Tests
                         var dialog = Field(form, "owner");
                         ((Control)Field(dialog, "fileNameComboBox")).Text = text;
                         timer.Stop();
+                        overwriting = dialog is SaveFileDialog && File.Exists(text);
                         ((Button)Field(dialog, "openSaveButton")).PerformClick();
                         return;
                     }
@@ -166,6 +172,12 @@ namespace Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
+                if (form.GetType().Name == "MessageBoxForm" && overwriting)
+                {
+                    overwriting = false;
+                    ((Button[])Field(form, "buttons"))[0].PerformClick();
+                    continue;
+                }
                 if (form is BriraZo.BaseForm.FormMessageBox)
                     Messages.Add(((Control)Field(form, "fmContent")).Text);
                 else if (form.GetType().Name == "MessageBoxForm")
