@@ -310,7 +310,7 @@ namespace BriraZo
             this.btnOutputData.TabIndex = 8;
             this.btnOutputData.Text = "导出Excel";
             this.btnOutputData.UseVisualStyleBackColor = true;
-            this.btnOutputData.Click += new System.EventHandler(this.btnInputData_Click);
+            this.btnOutputData.Click += new System.EventHandler(this.btnOutputData_Click);
             // 
             // btnOpenFile
             // 
@@ -330,7 +330,7 @@ namespace BriraZo
             this.btnTimeCourse.TabIndex = 6;
             this.btnTimeCourse.Text = "时间历程";
             this.btnTimeCourse.UseVisualStyleBackColor = true;
-            this.btnTimeCourse.Click += new System.EventHandler(this.btnTimeCount_Click);
+            this.btnTimeCourse.Click += new System.EventHandler(this.btnTimeCourse_Click);
             // 
             // btnOperation
             // 

@@ -17,7 +17,7 @@ namespace BriraZo
         /// <summary>
         /// 保存为Excel
         /// </summary>
-        private void btnInputData_Click(object sender, EventArgs e)
+        private void btnOutputData_Click(object sender, EventArgs e)
         {
             // The QUANOFEN6256 and QUANOFEN3401 models export from listTableBy6256, which holds
             // one DataTable per sheet. This branch ignores OnExecuteBtn, so the same layout is

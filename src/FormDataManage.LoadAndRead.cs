@@ -481,7 +481,7 @@ namespace BriraZo
             }
         }
 
-        private void btnTimeCount_Click(object sender, EventArgs e)
+        private void btnTimeCourse_Click(object sender, EventArgs e)
         {
             // Only the 6256 and 3401 are refused time-history reads. The 3301 is allowed and
             // reuses the same frame as the statistics read.

@@ -299,7 +299,7 @@ namespace BriraZo
             this.pic2001.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
             this.pic2001.Size = new System.Drawing.Size(101, 171);
             this.pic2001.TabIndex = 1;
-            this.pic2001.Click += new System.EventHandler(this.pictureEdit2_Click);
+            this.pic2001.Click += new System.EventHandler(this.pic2001_Click);
             // 
             // groupBox4
             // 
@@ -320,7 +320,7 @@ namespace BriraZo
             this.pic3002.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
             this.pic3002.Size = new System.Drawing.Size(105, 175);
             this.pic3002.TabIndex = 2;
-            this.pic3002.Click += new System.EventHandler(this.pictureEdit3_Click);
+            this.pic3002.Click += new System.EventHandler(this.pic3002_Click);
             // 
             // groupBox3
             // 
@@ -341,7 +341,7 @@ namespace BriraZo
             this.pic3001.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
             this.pic3001.Size = new System.Drawing.Size(110, 173);
             this.pic3001.TabIndex = 0;
-            this.pic3001.Click += new System.EventHandler(this.pictureEdit1_Click);
+            this.pic3001.Click += new System.EventHandler(this.pic3001_Click);
             // 
             // panel4
             // 

@@ -432,7 +432,7 @@ namespace BriraZo
         /// Click on the QUANOFEN2001 picture. It highlights that picture, shows its description,
         /// selects index 0 and sets up the main window for this model.
         /// </summary>
-        private void pictureEdit2_Click(object sender, EventArgs e)
+        private void pic2001_Click(object sender, EventArgs e)
         {
             pic2001.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
             pic3001.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
@@ -452,7 +452,7 @@ namespace BriraZo
             ShowMainBtn(DeviceModelType.QUANOFEN2001.ToString());
         }
 
-        private void pictureEdit1_Click(object sender, EventArgs e)
+        private void pic3001_Click(object sender, EventArgs e)
         {
             pic3001.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
             pic2001.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
@@ -470,7 +470,7 @@ namespace BriraZo
             ShowMainBtn(DeviceModelType.QUANOFEN3001.ToString());
         }
 
-        private void pictureEdit3_Click(object sender, EventArgs e)
+        private void pic3002_Click(object sender, EventArgs e)
         {
             pic3002.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.UltraFlat;
             pic2001.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;

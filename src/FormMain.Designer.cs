@@ -166,7 +166,7 @@ namespace BriraZo
             this.btnSyncDisplay.Size = new System.Drawing.Size(123, 110);
             this.btnSyncDisplay.TabIndex = 5;
             this.btnSyncDisplay.UseVisualStyleBackColor = true;
-            this.btnSyncDisplay.Click += new System.EventHandler(this.button1_Click);
+            this.btnSyncDisplay.Click += new System.EventHandler(this.btnSyncDisplay_Click);
             // 
             // panelPointManage
             // 
@@ -189,7 +189,7 @@ namespace BriraZo
             this.btnPointManage.Size = new System.Drawing.Size(123, 110);
             this.btnPointManage.TabIndex = 6;
             this.btnPointManage.UseVisualStyleBackColor = true;
-            this.btnPointManage.Click += new System.EventHandler(this.button2_Click);
+            this.btnPointManage.Click += new System.EventHandler(this.btnPointManage_Click);
             // 
             // panelCalibrationManage
             // 

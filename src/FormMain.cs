@@ -297,7 +297,7 @@ namespace BriraZo
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSyncDisplay_Click(object sender, EventArgs e)
         {
             FormUIHelper.CloseWaitForm();//打开页面之前先关闭关闭正在等待的窗体
             if (CheckContentSerialData() == false)
@@ -325,7 +325,7 @@ namespace BriraZo
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button2_Click(object sender, EventArgs e)
+        private void btnPointManage_Click(object sender, EventArgs e)
         {
             FormUIHelper.CloseWaitForm();//打开页面之前先关闭关闭正在等待的窗体
             if (CheckContentSerialData() == false)
