@@ -88,9 +88,9 @@ namespace BriraZo
             this.btnCloseStart = new System.Windows.Forms.Button();
             this.btnOpenStart = new System.Windows.Forms.Button();
             this.panel7 = new System.Windows.Forms.Panel();
-            this.button4 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnReadClock = new System.Windows.Forms.Button();
+            this.btnReadStatus = new System.Windows.Forms.Button();
+            this.btnReadSettings = new System.Windows.Forms.Button();
             this.panel3 = new System.Windows.Forms.Panel();
             this.label2 = new System.Windows.Forms.Label();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
@@ -791,44 +791,44 @@ namespace BriraZo
             // 
             // panel7
             // 
-            this.panel7.Controls.Add(this.button4);
-            this.panel7.Controls.Add(this.button2);
-            this.panel7.Controls.Add(this.button1);
+            this.panel7.Controls.Add(this.btnReadClock);
+            this.panel7.Controls.Add(this.btnReadStatus);
+            this.panel7.Controls.Add(this.btnReadSettings);
             this.panel7.Dock = System.Windows.Forms.DockStyle.Right;
             this.panel7.Location = new System.Drawing.Point(843, 40);
             this.panel7.Name = "panel7";
             this.panel7.Size = new System.Drawing.Size(270, 38);
             this.panel7.TabIndex = 44;
             // 
-            // button4
+            // btnReadClock
             // 
-            this.button4.Location = new System.Drawing.Point(180, 3);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(85, 32);
-            this.button4.TabIndex = 15;
-            this.button4.Text = "读取仪器时钟";
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.Click += new System.EventHandler(this.button4_Click);
+            this.btnReadClock.Location = new System.Drawing.Point(180, 3);
+            this.btnReadClock.Name = "btnReadClock";
+            this.btnReadClock.Size = new System.Drawing.Size(85, 32);
+            this.btnReadClock.TabIndex = 15;
+            this.btnReadClock.Text = "读取仪器时钟";
+            this.btnReadClock.UseVisualStyleBackColor = true;
+            this.btnReadClock.Click += new System.EventHandler(this.btnReadClock_Click);
             // 
-            // button2
+            // btnReadStatus
             // 
-            this.button2.Location = new System.Drawing.Point(93, 3);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(85, 32);
-            this.button2.TabIndex = 16;
-            this.button2.Text = "读取仪器状态";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btnReadStatus.Location = new System.Drawing.Point(93, 3);
+            this.btnReadStatus.Name = "btnReadStatus";
+            this.btnReadStatus.Size = new System.Drawing.Size(85, 32);
+            this.btnReadStatus.TabIndex = 16;
+            this.btnReadStatus.Text = "读取仪器状态";
+            this.btnReadStatus.UseVisualStyleBackColor = true;
+            this.btnReadStatus.Click += new System.EventHandler(this.btnReadStatus_Click);
             // 
-            // button1
+            // btnReadSettings
             // 
-            this.button1.Location = new System.Drawing.Point(6, 3);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(85, 32);
-            this.button1.TabIndex = 14;
-            this.button1.Text = "读取仪器设置";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnReadSettings.Location = new System.Drawing.Point(6, 3);
+            this.btnReadSettings.Name = "btnReadSettings";
+            this.btnReadSettings.Size = new System.Drawing.Size(85, 32);
+            this.btnReadSettings.TabIndex = 14;
+            this.btnReadSettings.Text = "读取仪器设置";
+            this.btnReadSettings.UseVisualStyleBackColor = true;
+            this.btnReadSettings.Click += new System.EventHandler(this.btnReadSettings_Click);
             // 
             // panel3
             // 
@@ -960,9 +960,9 @@ namespace BriraZo
         private System.Windows.Forms.Button btnReset;
         private System.Windows.Forms.Button btnCloseUp;
         private System.Windows.Forms.Button btnOpenUp;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Button btnReadStatus;
+        private System.Windows.Forms.Button btnReadSettings;
+        private System.Windows.Forms.Button btnReadClock;
         private System.Windows.Forms.Button btnCloseRecord;
         private System.Windows.Forms.Panel panel8;
         private System.Windows.Forms.Panel panel7;

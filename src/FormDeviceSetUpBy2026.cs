@@ -761,7 +761,7 @@ namespace BriraZo
         /// <summary>
         ///读取仪器设置
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnReadSettings_Click(object sender, EventArgs e)
         {
             //读取仪器设置 AHAO0
             var commandCode = $"AHAO0";
@@ -777,7 +777,7 @@ namespace BriraZo
         /// <summary>
         ///读取仪器状态 
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void btnReadStatus_Click(object sender, EventArgs e)
         {
             //读取仪器状态 AHAO1
             var commandCode = $"AHAO1";
@@ -793,7 +793,7 @@ namespace BriraZo
         /// <summary>
         /// 读取仪器时钟
         /// </summary>
-        private void button4_Click(object sender, EventArgs e)
+        private void btnReadClock_Click(object sender, EventArgs e)
         {
             //读取仪器时钟 AHAO2
             var commandCode = $"AHAO2";

@@ -36,7 +36,7 @@ namespace BriraZo
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private Panel panel1;
         private GroupBox groupBox1;
-        private Button button1;
+        private Button btnReset;
         private Button btnDown;
         private DevExpress.XtraEditors.PictureEdit pictureEdit1;
         private Button btnRight;
@@ -424,7 +424,7 @@ namespace BriraZo
         /// <summary>
         ///复位键
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnReset_Click(object sender, EventArgs e)
         {
             if (SeriaModel == "串口通信")
             {
@@ -626,7 +626,7 @@ namespace BriraZo
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.panel1 = new Panel();
             this.groupBox1 = new GroupBox();
-            this.button1 = new Button();
+            this.btnReset = new Button();
             this.btnDown = new Button();
             this.pictureEdit1 = new DevExpress.XtraEditors.PictureEdit();
             this.btnRight = new Button();
@@ -699,7 +699,7 @@ namespace BriraZo
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.button1);
+            this.groupBox1.Controls.Add(this.btnReset);
             this.groupBox1.Controls.Add(this.btnDown);
             this.groupBox1.Controls.Add(this.pictureEdit1);
             this.groupBox1.Controls.Add(this.btnRight);
@@ -714,17 +714,17 @@ namespace BriraZo
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "同步显示";
             // 
-            // button1
+            // btnReset
             // 
-            this.button1.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            this.button1.ForeColor = SystemColors.ControlText;
-            this.button1.Location = new Point(7, 169);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(49, 28);
-            this.button1.TabIndex = 7;
-            this.button1.Text = "复位";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            this.btnReset.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.btnReset.ForeColor = SystemColors.ControlText;
+            this.btnReset.Location = new Point(7, 169);
+            this.btnReset.Name = "btnReset";
+            this.btnReset.Size = new Size(49, 28);
+            this.btnReset.TabIndex = 7;
+            this.btnReset.Text = "复位";
+            this.btnReset.UseVisualStyleBackColor = true;
+            this.btnReset.Click += new EventHandler(this.btnReset_Click);
             // 
             // btnDown
             // 

@@ -125,7 +125,7 @@ namespace Tests
                 ui.Reply("AHAO0", "<AHAO>$QUANOFEN2026\0SN=000000001\0FQ=8192Hz\0</AHAO>");
                 ui.Reply("AHAO1", "<AHAO>V=3.96\0CA=4mA\0</AHAO>");
                 ui.Reply("AHAO2", "<AHAO>SD=2025/03/14\0ST=10:20:31\0</AHAO>");
-                foreach (string button in new[] { "button1", "button2", "button4" })
+                foreach (string button in new[] { "btnReadSettings", "btnReadStatus", "btnReadClock" })
                 {
                     int before = ui.Messages.Count;
                     ui.Click(page, button);

@@ -21,7 +21,7 @@ namespace Tests
     {
         private static readonly Encoding Gbk = Encoding.GetEncoding(936);
         private const string Usb = "C253_1302";
-        private static readonly string[] Keys = { "button1", "btnBack", "btnConfig", "btnUp", "btnLeft", "btnRight", "btnDown" };
+        private static readonly string[] Keys = { "btnReset", "btnBack", "btnConfig", "btnUp", "btnLeft", "btnRight", "btnDown" };
 
         private static byte[] Cat(params object[] parts) =>
             parts.SelectMany(p => p as byte[] ?? Encoding.ASCII.GetBytes((string)p)).ToArray();
