@@ -24,7 +24,7 @@ namespace BriraZo.Helper
             StringBuilder sb = new StringBuilder();
             List<string> listCombinationField = new List<string>();
             // NUL padding is removed before splitting. StringSplitOptions.None keeps empty lines,
-            // so Content (line 413) keeps the device's line layout, blank lines included.
+            // so Content, set at the end, keeps the device's line layout, blank lines included.
             List<string> list = resultStr.Replace("\0", "").Split(new string[] { "\r\n" }, StringSplitOptions.None).ToList();
 
             for (int i = 0; i < list.Count; i++)
@@ -33,7 +33,7 @@ namespace BriraZo.Helper
                 sb.AppendLine(temp);
                 // Any line that throws is skipped by the empty catch, and parsing goes on with the
                 // next line. Fields assigned before the throw keep their new value. For example,
-                // Epa2h_0 is set on line 143 even if reading array[3] then fails.
+                // Epa2h_0 is set in the E(Pa^2h) case even if reading array[3] then fails.
                 try
                 {
                     string[] array = temp.Split('\t');
@@ -524,7 +524,7 @@ namespace BriraZo.Helper
                     // Lines are already split on "\r\n", so any "\r" or "\n" left in a line is a
                     // stray single character. The text between the line's first "\r" and its first
                     // "\n" is removed from the whole input, at every place it occurs, not only in
-                    // this line. The input is then split again on line 498.
+                    // this line. The input is then split again below.
                     resultStr = resultStr.Replace(temp.Substring(findPosition + 1, nextPosition - (findPosition + 1)), "");
                 }
             }
