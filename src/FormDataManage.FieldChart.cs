@@ -38,7 +38,7 @@ namespace BriraZo
                 string pos = this.selectTable.TableName.Split('|')[1];
                 // These are the field names the user ticked. Only columns or keys whose name
                 // appears here are plotted, and the match is exact and case-sensitive.
-                List<string> show = ((List<object>)fmShowField.Properties.Items.GetCheckedValues()).ConvertAll(c => (string)(c.ToString())).ToList();
+                List<string> show = ((List<object>)fmShowField.Properties.Items.GetCheckedValues()).ConvertAll(c => c.ToString());
                 // A name in list6256LineFiled is drawn as one line series per ticked column, with
                 // the table rows along the X axis. Any other name falls through to the bar-chart
                 // positions below.
@@ -146,7 +146,7 @@ namespace BriraZo
                 if (this.selectTable.TableName.IndexOf("|") == -1)
                     return;
                 string pos = this.selectTable.TableName.Split('|')[1];
-                List<string> show = ((List<object>)fmShowField.Properties.Items.GetCheckedValues()).ConvertAll(c => (string)(c.ToString())).ToList();
+                List<string> show = ((List<object>)fmShowField.Properties.Items.GetCheckedValues()).ConvertAll(c => c.ToString());
                 // Here the line-chart choice is keyed on the position itself.
                 if (this.list6256LineFiled.Contains(pos))
                 {
@@ -729,7 +729,7 @@ namespace BriraZo
                     // Time-course series are built fresh each time, so earlier line or bar series
                     // are removed first.
                     chartControl1.Series.Clear();
-                    List<string> show = ((List<object>)fmShowField.Properties.Items.GetCheckedValues()).ConvertAll(c => (string)(c.ToString())).ToList();
+                    List<string> show = ((List<object>)fmShowField.Properties.Items.GetCheckedValues()).ConvertAll(c => c.ToString());
                     List<DataTable> dataTables = new List<DataTable>();
                     // Only the first entry of selectDicModel is plotted. Its list of dictionaries
                     // holds one time sample per element.
@@ -1070,7 +1070,7 @@ namespace BriraZo
                     }
                     // The time course always starts from an empty chart.
                     chartControl1.Series.Clear();
-                    List<string> show = ((List<object>)fmShowField.Properties.Items.GetCheckedValues()).ConvertAll(c => (string)(c.ToString())).ToList();
+                    List<string> show = ((List<object>)fmShowField.Properties.Items.GetCheckedValues()).ConvertAll(c => c.ToString());
                     List<DataTable> dataTables = new List<DataTable>();
                     // Only the first entry is plotted, and its first sample defines the set of
                     // series and their order.
