@@ -62,14 +62,6 @@ namespace BriraZo
                     try
                     {
                         FormUIHelper.ShowWaitForm("提示信息", "请稍等，正在导出中......");
-                        // An existing file is overwritten below, so its earlier contents are
-                        // replaced by the records.
-                        if (!File.Exists(fileName))
-                        {
-                            // Create the file.
-                            File.Create(fileName).Close();
-                        }
-
                         var sb = new StringBuilder();
                         foreach (var item in listResultContent)
                         {
@@ -80,7 +72,8 @@ namespace BriraZo
                         }
 
                         // The whole text is written in one call using the system ANSI code page,
-                        // not UTF-8.
+                        // not UTF-8. An existing file is overwritten, so its earlier contents are
+                        // replaced by the records.
                         File.WriteAllText(fileName, sb.ToString(), Encoding.Default);
                         FormUIHelper.CloseWaitForm();
                         FormUIHelper.ShowMessage("导出成功!", MessageType.Info);
