@@ -929,6 +929,9 @@ namespace BriraZo
                     ReadDataSavePath = FormUIHelper.SaveFileNameDialog(fileName);
                     if (string.IsNullOrEmpty(ReadDataSavePath))
                         return;
+                    // Bytes left by an earlier read that broke off must not stand in front of this
+                    // file.
+                    listReadResult.Clear();
                     DeviceService.CommandType = "读回指定文件";
                     SendCommand(command);
                     this.Enabled = false;

@@ -185,13 +185,21 @@ namespace Tests
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
             {
                 Form page = Open(ui);
-                List(ui, page, "AHAD1", Current).FocusedRowHandle = 0;
+                GridView grid = List(ui, page, "AHAD1", Current);
                 byte[] pcm = Enumerable.Range(0, 800).Select(i => (byte)(128 + 100 * Math.Sin(i / 5.0))).ToArray();
                 var wav = new MemoryStream();
                 using (var writer = new WaveFileWriter(wav, new WaveFormat(8000, 8, 1)))
                     writer.Write(pcm, 0, pcm.Length);
                 // The device sends the file's name, the WAV bytes from "RIFF", then <AHAG_END>.
                 ui.Reply("AHAG25031401.WAV]", Encoding.ASCII.GetBytes("[AHAG25031401.WAV]").Concat(wav.ToArray()).Concat(Encoding.ASCII.GetBytes("<AHAG_END>")).ToArray());
+                // A first read that breaks off inside its file times out after 8 s.
+                ui.Reply("AHAG25031402.WAV]", Encoding.ASCII.GetBytes("[AHAG25031402.WAV]").Concat(wav.ToArray().Take(100)).ToArray());
+                grid.FocusedRowHandle = 1;
+                Ui.Answer(Path.Combine(ui.Replies, "broken.wav"));
+                ui.Click(page, "btnFileGetRead");
+                Assert.True(ui.WaitFor(() => ui.Messages.Count == 1 && page.Enabled));
+                Assert.StartsWith("读取超时", ui.Messages[0]);
+                grid.FocusedRowHandle = 0;
                 string path = Path.Combine(ui.Replies, "got.wav");
                 // The save dialog: the file name is typed and Save pressed.
                 var timer = new Timer { Interval = 100 };
@@ -209,8 +217,8 @@ namespace Tests
                 };
                 timer.Start();
                 ui.Click(page, "btnFileGetRead");
-                Assert.True(ui.WaitFor(() => ui.Messages.Count == 1 && page.Enabled));
-                Assert.Equal("读回指定文件成功!", ui.Messages[0]);
+                Assert.True(ui.WaitFor(() => ui.Messages.Count == 2 && page.Enabled));
+                Assert.Equal("读回指定文件成功!", ui.Messages[1]);
                 Assert.Equal(wav.ToArray(), File.ReadAllBytes(path));
             }
         }
