@@ -749,13 +749,13 @@ namespace BriraZo
         {
             //格式： AHAKs 0x17
             var commandCode = $"AHAKs";
+            DeviceService.CommandType = "9";
             SendCommand(commandCode);
             FormUIHelper.ShowWaitForm("提示信息", "正在执行操作中，请稍等!");
-            // Blocks the UI thread for up to 5 seconds, then reports success whether or not
-            // anything was received.
-            myResetEvent.WaitOne(5000);
-            FormUIHelper.CloseWaitForm();
-            FormUIHelper.ShowMessage("复位成功!");
+            ExecutionTime = System.DateTime.Now;
+            this.Enabled = false;
+            //开启定时器
+            timer1.Start();
         }
 
         /// <summary>

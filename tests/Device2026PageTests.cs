@@ -74,11 +74,11 @@ namespace Tests
                     ui.Click(page, button);
                     Assert.True(ui.WaitFor(() => ui.Messages.Count > before && page.Enabled), button);
                 }
-                // Reset waits 5 s for nothing in particular, then reports success.
+                // Reset waits for its answer like the others, so a failed reset is reported.
+                Answer(ui, "AHAKs", '?');
                 ui.Click(page, "btnReset");
-                Assert.True(ui.WaitFor(() => ui.Messages.Count == 5));
-                Assert.Equal(new[] { "操作成功", "操作成功", "操作成功", "操作成功", "复位成功!" }, ui.Messages);
-                Assert.True(Heard(ui, "AHAKs"));
+                Assert.True(ui.WaitFor(() => ui.Messages.Count == 5 && page.Enabled));
+                Assert.Equal(new[] { "操作成功", "操作成功", "操作成功", "操作成功", "操作失败" }, ui.Messages);
             }
         }
 
