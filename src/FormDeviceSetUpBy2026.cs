@@ -1281,9 +1281,9 @@ namespace BriraZo
 
         private void FormDeviceInfo_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // The port is closed only if open. The static service stays referenced after this form
-            // closes.
-            if (SerialService.IsOpen())
+            // The port is closed only if open; on a link other than serial no service was made.
+            // The static service stays referenced after this form closes.
+            if (SerialService != null && SerialService.IsOpen())
             {
                 SerialService.Disconnect();
             }

@@ -224,6 +224,24 @@ namespace Tests
         }
 
         [Fact]
+        public void APageOnAUsbLinkIsLeftWithoutError()
+        {
+            // As at a fresh start: no earlier page made the serial service.
+            typeof(FormDeviceSetUpBy2026).GetField("SerialService", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            using (var ui = new Ui("QUANOFEN2026", "USB通信"))
+            {
+                Open(ui);
+                // The program reports what a page's handler throws through this event.
+                Exception thrown = null;
+                System.Threading.ThreadExceptionEventHandler record = (s, e) => thrown = e.Exception;
+                Application.ThreadException += record;
+                ui.Open("btnDeviceManage");
+                Application.ThreadException -= record;
+                Assert.Null(thrown);
+            }
+        }
+
+        [Fact]
         public void DeletesAFile()
         {
             using (var ui = new Ui("QUANOFEN2026", "串口通信"))
