@@ -94,6 +94,8 @@ namespace Tests
                 Ui.Pump(2000);
                 Assert.Equal(rows, Grid(page).RowCount);
                 Assert.Equal("当前状态：停止监测", Status(page));
+                // The replies handled are not kept, so a long session does not pile them up.
+                Assert.Empty(((BriraZo.Service.DeviceService)Ui.Field(page, "DeviceService")).listByte);
             }
         }
 

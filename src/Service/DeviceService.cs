@@ -365,6 +365,7 @@ namespace BriraZo.Service
                                 OnDealedDataEvent(new ResultModel { listDic = list });
                             }
                             smallPackageSB.Clear();
+                            listByte.Clear();
 
 
 
@@ -475,6 +476,7 @@ namespace BriraZo.Service
                                 OnDealedDataEvent(new ResultModel { listDic = list });
                             }
                             smallPackageSB.Clear();
+                            listByte.Clear();
                         }
                         //噪声频谱 AWAA加单独处理 如果device model为3401则可以公用AWAA
                         else if (dataStr.Contains("AWAA"))
@@ -820,6 +822,7 @@ namespace BriraZo.Service
                                 }
                             }
                             smallPackageSB.Clear();
+                            listByte.Clear();
                         }
                         //指令回包头
                         else if (!dataStr.Contains("AWAA"))
@@ -941,8 +944,9 @@ namespace BriraZo.Service
                                     }
                                 }
                                 #endregion
-                                // Only this branch clears `listByte`. The 2001/3001/3002 branch
-                                // below works on the text buffers alone.
+                                // This branch clears `listByte`, as the AWAB, AWAD and AWAA
+                                // branches do. The 2001/3001/3002 branch below works on the text
+                                // buffers alone.
                                 OnDealedDataEvent(model);
                                 listByte.Clear();
                                 smallPackageSB.Clear();
