@@ -105,8 +105,8 @@ namespace Tests
             Settings.Default.ModelType = "振动模式";
             using (var ui = new Ui("QUANOFEN6256", "串口通信"))
             {
-                ui.Reply("AWA0", "<Package><AWAA>[name];VLa_e1,VLwk_e1,VLwm_e1,VLwz_e1,VLwx_e1,VLwh;apeak,arms,aP-P</Data>"
-                    + "<AWAA>[data];12:00:00;90.1,91.2,92.3,93.4,94.5,95.6;0.1,0.2,0.3<AWAA></Data></Package>");
+                ui.Reply("AWA0", "<Package><AWAA>[name];VLa_e1,VLwk_e1,VLwm_e1,VLwz_e1,VLwx_e1;VLwh,awh;apeak,arms,aP-P</Data>"
+                    + "<AWAA>[data];12:00:00;90.1,91.2,92.3,93.4,94.5;95.6,1.2;0.1,0.2,0.3<AWAA></Data></Package>");
                 Form page = ui.Open("btnMonitor");
                 ui.Click(page, "btnHalfSecond");
                 Assert.True(ui.WaitFor(() => Grid(page).RowCount >= 3, 5000));
@@ -115,6 +115,12 @@ namespace Tests
                 Assert.False(Grid(page).Columns.Any(c => c.FieldName == "arms(m/s^2)"));
                 Func<int, DateTime> time = row => DateTime.ParseExact(Cell(page, row, "Time"), "MM-dd HH:mm:ss.ff", CultureInfo.InvariantCulture);
                 Assert.InRange((time(2) - time(1)).TotalMilliseconds, 300, 800);
+                // The a/v/d mode: the names after the two-value "VLwh,awh" group keep their values.
+                ui.Click(page, "btnStop");
+                ((ComboBoxEdit)Ui.Field(page, "fmModel")).SelectedIndex = 1;
+                ui.Click(page, "btnHalfSecond");
+                Assert.True(ui.WaitFor(() => Grid(page).RowCount >= 1, 5000));
+                Assert.Equal("0.200", Cell(page, 0, "arms(m/s^2)"));
             }
         }
 

@@ -518,9 +518,9 @@ namespace BriraZo.Service
                                             }
                                             else if (item.Contains("VLwh,awh"))
                                             {
-                                                // The "VLwh,awh" group adds only the single key
-                                                // "VLwh".
-                                                listKey.Add("VLwh");
+                                                // The "VLwh,awh" group adds a key for each of its
+                                                // values, so the later keys keep theirs.
+                                                listKey.AddRange(arrItem);
                                             }
                                             else
                                             {
