@@ -925,12 +925,12 @@ namespace BriraZo.Service
                                             model.ShowData = true;
                                             index = wParaNnum + 1;
                                         }
-                                        // Below 10000 a leading zero pads the number to five
-                                        // digits ("AWAF0" + 512 gives "AWAF0512"). From 10000 up,
-                                        // the five digits come from the number itself.
+                                        // Below 10000 the number is padded with zeros to five
+                                        // digits (512 gives "AWAF00512"). From 10000 up, the five
+                                        // digits come from the number itself.
                                         if (index < 10000)
                                         {
-                                            model.SendCommandCode = "AWAF0" + index;
+                                            model.SendCommandCode = "AWAF" + index.ToString("00000");
                                         }
                                         else
                                         {
