@@ -265,6 +265,8 @@ namespace BriraZo
                 bool result = SerialService.Connect();
                 if (!result)
                 {
+                    // No information read was sent, so the first reply will be calibration data.
+                    FirstReturn = false;
                     MessageBox.Show("串口连接失败");
                 }
                 else
@@ -287,6 +289,7 @@ namespace BriraZo
                 bool result = UsbCommunicationService.Connect();
                 if (!result)
                 {
+                    FirstReturn = false;
                     MessageBox.Show("USB通信连接失败", "错误信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
@@ -550,8 +553,9 @@ namespace BriraZo
             // only Set again on timeout, so after the first pass each call waits the full 100 ms.
             myResetEvent.WaitOne(100);
             // The first reply after the form opens is taken as the device-info text that the
-            // export uses. Only once is this done per form instance, because FirstReturn is never
-            // set back to true.
+            // export uses, unless the connection failed at load and no information was asked for.
+            // Only once is this done per form instance, because FirstReturn is never set back to
+            // true.
             if (FirstReturn)
             {
                 FirstReturn = false;

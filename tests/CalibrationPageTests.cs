@@ -148,6 +148,23 @@ namespace Tests
         }
 
         [Fact]
+        public void AReadAfterAFailedConnectAtLoadTakesTheFirstReplyAsData()
+        {
+            using (var ui = new Ui("QUANOFEN2001"))
+            {
+                // No device at load: the information read fails. It is plugged in before the read.
+                var page = ui.Open("btnCalibrationManage");
+                Assert.True(ui.WaitFor(() => ui.Messages.Contains("USB通信连接失败"), 5000));
+                ui.Reply("4100D00008000400", Frames(Records(1024, "2023-05-01 10:00:00 Lx=93.8dB Cal=94.0dB")), "C253_1302");
+                for (int block = 0xD4; block <= 0xDC; block += 4)
+                    ui.Reply("4100" + block.ToString("X2") + "0008000400", Frames(Records(1024)), "C253_1302");
+                ui.Click(page, "btnRead");
+                Assert.True(ui.WaitFor(() => Grid(page).RowCount == 1 && ((Button)Ui.Field(page, "btnRead")).Enabled));
+                Assert.Equal("93.8", Cell(page, 0, "Lx"));
+            }
+        }
+
+        [Fact]
         public void Serial3301ReadsTwoBinaryBlocksOfLevelAndAxisRecords()
         {
             using (var ui = new Ui("QUANOFEN3301", "串口通信"))
