@@ -1480,7 +1480,18 @@ namespace BriraZo
             }
             #endregion
 
-            book.Save(savePath);
+            try
+            {
+                book.Save(savePath);
+            }
+            catch (Exception)
+            {
+                // A file that cannot be written (held open elsewhere) is reported as on the data
+                // page, and the wait form is closed.
+                FormUIHelper.CloseWaitForm();
+                FormUIHelper.ShowMessage("导出文件时出现错误，请尝试重新导出！", MessageType.Error);
+                return;
+            }
 
             FormUIHelper.CloseWaitForm();
             FormUIHelper.ShowMessage("导出成功!", MessageType.Info);

@@ -2553,7 +2553,18 @@ namespace BriraZo
                 cells.SetRowHeight(row, 20);
                 row++;
             }
-            workbook.Save(path);
+            try
+            {
+                workbook.Save(path);
+            }
+            catch (Exception)
+            {
+                // A file that cannot be written (held open elsewhere) is reported, and the wait
+                // form is closed.
+                FormUIHelper.CloseWaitForm();
+                FormUIHelper.ShowMessage("导出文件时出现错误，请尝试重新导出！", MessageType.Error);
+                return;
+            }
             FormUIHelper.CloseWaitForm();
             FormUIHelper.ShowMessage("导出成功!", MessageType.Info);
         }

@@ -114,6 +114,15 @@ namespace Tests
                 Assert.Equal("2023-05-01 10:00:00", Cell(page, 0, "Time"));
                 Assert.Equal("94.1", Cell(page, 1, "Lx"));
 
+                // A file that another program holds open is reported, not thrown.
+                string file = Path.Combine(ui.Replies, "calibration.xls");
+                using (new FileStream(file, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                {
+                    Ui.Answer(file);
+                    ui.Click(page, "btnExport");
+                }
+                Assert.Equal("导出文件时出现错误，请尝试重新导出！", ui.Messages.Last());
+
                 Cells cells = Export(ui, page);
                 Assert.Equal("QUANOFEN5688", cells[0, 1].Value);
                 Assert.Equal("18001", cells[0, 3].Value);

@@ -226,6 +226,13 @@ namespace Tests
                 Assert.Equal("LZFp (dB)", cells[0, 1].Value);
                 Assert.Equal(Cell(page, 0, "Time"), cells[1, 0].Value);
                 Assert.Equal(65.4, Convert.ToDouble(cells[1, 3].Value));
+                // A file that another program holds open is reported, not thrown.
+                using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    Ui.Answer(file);
+                    ui.Click(page, "btnExport");
+                }
+                Assert.Equal("导出文件时出现错误，请尝试重新导出！", ui.Messages.Last());
             }
             File.Delete(file);
         }
