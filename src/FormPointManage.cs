@@ -288,8 +288,9 @@ namespace BriraZo
                 listSaveByte.AddRange(listByte);
             }
             // The form stays disabled until a save path re-enables it. The USB and clear-first
-            // serial paths do this only when their final handler runs.
+            // serial paths do this when their final handler runs, or at the 30 s timeout.
             Enabled = false;
+            ExecutionTime = DateTime.Now;
             FormUIHelper.ShowWaitForm("提示信息", "正在保存数据中，请稍等......");
             // The buffer is padded to exactly 2048 bytes so every unused slot on the device is
             // overwritten with zeros. With 3 names, 48 bytes become 48 + 2000.
@@ -326,6 +327,7 @@ namespace BriraZo
                     byte[] sendByte = new byte[] { 0x41, 0x57, 0x41, 0x6D, 0x0E, 0x00, 0x66, 0x5F, 0x6E, 0x61, 0x6D, 0x65, 0xBA, 0x03 }; //清理全部的数据发送给设备
                     SerialService.SendCommand(sendByte);
                     myResetEvent.WaitOne(200);
+                    timer1.Start();
                 }
                 else
                 {
@@ -552,6 +554,7 @@ namespace BriraZo
                 this.BeginInvoke(new MethodInvoker(() =>
                 {
                     Enabled = true;
+                    timer1.Enabled = false;
                     FormUIHelper.CloseWaitForm();
                     FormUIHelper.ShowMessage("保存成功！");
                 }));
@@ -728,19 +731,24 @@ namespace BriraZo
         {
             if (timer1.Enabled)
             {
-                // The timeout closes the wait form and shows an error. The read is given up: the
-                // handler it added comes off, so the next read's replies are handled once.
+                // The timeout closes the wait form and shows an error. The read or save is given
+                // up: the handlers it added come off, so the next one's replies are handled once,
+                // and the page is usable again.
                 if (DateTime.Now > ExecutionTime.AddSeconds(30))
                 {
                     timer1.Enabled = false;
+                    Enabled = true;
                     if (SeriaModel == "串口通信")
                     {
                         DeviceService.RaiseDealedDataEvent -= DeviceService_RaiseDealedDataEvent;
                         DeviceService.RaiseDealedDataEvent -= DeviceService_RaiseDealedDataEventBy3301;
+                        DeviceService.RaiseDealedDataEvent -= DeviceService_RaiseDealedDataEventByClear;
                     }
                     else
                     {
                         UsbService.RaiseDealedDataEvent -= USBService_RaiseDealedDataEvent;
+                        UsbService.RaiseDealedDataEvent -= UsbService_RaiseDealedDataEventReadCalibration;
+                        UsbService.RaiseDealedDataEvent -= UsbService_RaiseDealedDataEventReadModel;
                     }
                     FormUIHelper.CloseWaitForm();
                     FormUIHelper.ShowMessage("读取超时：长时间没有接收到信息，请检查设备是否连接正常后再次进行读取操作！", MessageType.Error);

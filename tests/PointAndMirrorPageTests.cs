@@ -99,15 +99,21 @@ namespace Tests
             {
                 ui.Reply("AWAP02", Cat("AWAP02", new byte[1], Slots(1024, 0, "测点A", "", "Point-2"), "<AWAP>"));
                 ui.Reply("AWAP03", Cat("AWAP03", new byte[1], Slots(1024, 1, "北厂界12345"), "<AWAP>"));
-                ui.Reply("4157416D0E00665F6E616D65BA03", "AWAm_04");
                 var page = ui.Open("btnPointManage");
                 ui.Click(page, "btnRead");
                 Assert.True(ui.WaitFor(() => Names(page).Length == 3, 5000));
                 Assert.Equal(new[] { "测点A", "Point-2", "北厂界12345" }, Names(page));
 
                 View(page).SetRowCellValue(1, "origin", "西门");
+                // A save the instrument never answers: after 30 s the page is given back.
+                ui.Click(page, "btnSave");
+                page.GetType().GetField("ExecutionTime", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, DateTime.Now.AddSeconds(-31));
+                Assert.True(ui.WaitFor(() => ui.Messages.Any(m => m.StartsWith("读取超时")) && page.Enabled, 8000));
+
+                ui.Reply("4157416D0E00665F6E616D65BA03", "AWAm_04");
                 ui.Click(page, "btnSave");
                 Assert.True(ui.WaitFor(() => ui.Messages.Contains("保存成功！"), 10000));
+                Assert.False(((Timer)Ui.Field(page, "timer1")).Enabled);
                 string[] commands = ui.Commands();
                 Assert.Contains("4157416D0E00665F6E616D65BA03", commands);
                 byte[][] frames = commands.Where(c => c.StartsWith("41574170")).Select(Bytes).ToArray();
